@@ -1,0 +1,14 @@
+namespace Elnono.PellaNia.Framework.Core.ErrorHandling
+{
+    /// <summary>
+    /// Unknown is the default value of this enum.
+    /// </summary>
+    public enum AuthenticationFailure
+    {
+        Unknown,
+        MissingProxyCredentials,
+        MissingCredentials,
+        InsufficientRights,
+        ForbiddenRequest
+    }
+}

@@ -1,0 +1,16 @@
+namespace Elnono.PellaNia.Framework.Core.ErrorHandling
+{
+    /// <summary>
+    /// Unknown is the default value; the others name specific network or service failures.
+    /// </summary>
+    public enum CommunicationFailure
+    {
+        Unknown,
+        ServiceNotAvailable,
+        UnexpectedAnswerFromService,
+        NoConnectionAvailable,
+        Conflict,
+        Timeout,
+        NetworkIssue
+    }
+}

@@ -1,0 +1,10 @@
+namespace Elnono.PellaNia.Framework.Core.Http {
+  /// <summary>
+  /// Plain username and password pair.
+  /// </summary>
+  public class WebCredentials {
+    public string Username { get; set; }
+
+    public string Password { get; set; }
+  }
+}

@@ -1,0 +1,61 @@
+using System;
+using System.Linq.Expressions;
+using Cirrious.MvvmCross.Binding.BindingContext;
+
+namespace Elnono.PellaNia.Framework.Droid.Mvvm
+{
+    public static class BindingExtension
+    {
+        /// <summary>
+        /// Binds the trigger's Value to the source property, so the action runs when the bound
+        /// value arrives.
+        /// </summary>
+        public static BindingTrigger<T3> BindTrigger<T1, T2, T3>(
+            this MvxFluentBindingDescriptionSet<T1, T2> set, 
+            Expression<Func<T2, object>> sourceProperty,
+            Action<T3> action,
+            bool triggerAlways = false)
+            where T1 : class, IMvxBindingContextOwner
+        {
+            BindingTrigger<T3> bindingTrigger = new BindingTrigger<T3>(action, triggerAlways);
+            set.Bind(bindingTrigger).For(t => t.Value).To(sourceProperty);
+            return bindingTrigger;
+        }
+    }
+
+    public class BindingTrigger<T>
+    {
+        private readonly Action<T> _action;
+        private readonly bool _triggerAlways;
+        private bool _valueInitialized;
+
+        private T _value;
+
+        public T Value
+        {
+            get { return this._value; }
+            set
+            {
+                T oldValue = this._value;
+                this._value = value;
+
+                // The first assignment always fires, even when it equals the default; later ones
+                // fire only on change unless triggerAlways is set.
+                if (this._triggerAlways || !this._valueInitialized || !Object.Equals(this._value, oldValue))
+                {
+                    this._action(this._value);
+                }
+
+                // Set after the action, so if the action throws, the next assignment still counts
+                // as the first.
+                this._valueInitialized = true;
+            }
+        }
+
+        public BindingTrigger(Action<T> action, bool triggerAlways = false)
+        {
+            this._action = action;
+            this._triggerAlways = triggerAlways;
+        }
+    }
+}

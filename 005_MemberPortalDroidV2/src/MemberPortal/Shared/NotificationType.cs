@@ -1,0 +1,12 @@
+namespace MemberPortal.Shared
+{
+    /// <summary>
+    /// The explicit values keep the numbers stable if members are reordered.
+    /// </summary>
+    public enum NotificationType
+    {
+        Default = 0,
+        News = 1,
+        Videos = 2
+    }
+}
