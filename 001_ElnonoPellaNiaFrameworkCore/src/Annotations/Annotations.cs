@@ -324,4 +324,12 @@ namespace Elnono.PellaNia.Framework.Core.Annotations
     public sealed class RazorSectionAttribute : Attribute
     {
     }
+
+    /// <summary>
+    /// Indicates that a parameter is a path to a file or a folder within a web project.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Parameter)]
+    public class PathReferenceAttribute : Attribute
+    {
+    }
 }

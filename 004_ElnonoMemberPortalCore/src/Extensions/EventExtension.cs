@@ -33,7 +33,7 @@ namespace Elnono.MemberPortal.Core.Extensions
                         ? CoreResources.Enum_EventCategory_Unknown
                         : CoreResources.Enum_EventCategory_College;
                 default:
-                    return "UNSUPPORTED!";
+                    return category.ToString();
             }
         }
 

@@ -11,7 +11,7 @@ namespace Elnono.MemberPortal.Core.Extensions
         /// always returns it to Idle, even when the callback throws, so the view never stays stuck
         /// in Busy.
         /// </summary>
-        public static InvokerCommandAsync CreateCommand(BaseViewModel viewModel, Func<Task> callback, Func<bool> canExecuteCallback = null)
+        public static InvokerCommandAsync CreateCommand(this BaseViewModel viewModel, Func<Task> callback, Func<bool> canExecuteCallback = null)
         {
             return new InvokerCommandAsync(async () =>
             {
@@ -31,7 +31,7 @@ namespace Elnono.MemberPortal.Core.Extensions
         /// Same Busy/Idle wrapping for a command that takes a parameter; this overload passes no
         /// can-execute callback.
         /// </summary>
-        public static InvokerCommandAsync<T> CreateCommand<T>(BaseViewModel viewModel, Func<T, Task> callback)
+        public static InvokerCommandAsync<T> CreateCommand<T>(this BaseViewModel viewModel, Func<T, Task> callback)
         {
             return new InvokerCommandAsync<T>(async p =>
             {

@@ -4,7 +4,7 @@ using System.Text.RegularExpressions;
 
 namespace Elnono.MemberPortal.Core.Models
 {
-    public class DateFormatter
+    public static class DateFormatter
     {
         public static string AsNewsDate(DateTime date)
         {
@@ -17,7 +17,7 @@ namespace Elnono.MemberPortal.Core.Models
             return CultureInfo.CurrentCulture.DateTimeFormat.GetAbbreviatedDayName(date.DayOfWeek);
         }
 
-        public static string AsEventMonth(DateTime date)
+        public static string AsEventMonth(this DateTime date)
         {
             return date.ToString("yyyy.MM");
         }
@@ -26,7 +26,7 @@ namespace Elnono.MemberPortal.Core.Models
         /// Produces "yyyy.MM|count", e.g. March 2024 with 5 events gives "2024.03|5";
         /// ParsEventMonth reads it back.
         /// </summary>
-        public static string AsEventMonth(DateTime date, int count)
+        public static string AsEventMonth(this DateTime date, int count)
         {
             return string.Format("{0:yyyy.MM}|{1}", date, count);
         }

@@ -280,7 +280,7 @@ namespace Elnono.MemberPortal.Core.Services
 						}
 
 						var json = await _dataProtector.DecryptAsync(data);
-						return JsonConvert.DeserializeObject<List<NewsMessage>>(json);
+						return JsonConvert.DeserializeObject<List<NewsMessage>>(json) ?? new List<NewsMessage>();
 					});
 			}
 			catch (Exception ex)

@@ -42,7 +42,7 @@ namespace Elnono.MemberPortal.Core.ViewModels
             if (VideoDetailsViewModel.CheckForVideoDetailsNavigation(url))
                 return;
 
-            await ShowViewModelAsync<BrowserViewModel>(new { url });
+            await ShowViewModelAsync<BrowserViewModel>(new { Uri = url });
         }
 
         #endregion

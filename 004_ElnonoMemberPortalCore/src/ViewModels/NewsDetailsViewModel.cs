@@ -42,7 +42,7 @@ namespace Elnono.MemberPortal.Core.ViewModels
             if (VideoDetailsViewModel.CheckForVideoDetailsNavigation(uri))
                 return;
 
-            await ShowViewModelAsync<BrowserViewModel>(new { url = uri });
+            await ShowViewModelAsync<BrowserViewModel>(new { Uri = uri });
         }
 
         #endregion

@@ -62,7 +62,7 @@ namespace Elnono.MemberPortal.Core.ViewModels
             {
                 // A manual refresh asks for online data explicitly, whereas InitializeAsync uses
                 // the default call.
-                var newsMessages = await DataService.GetNewsAsync(fromOnlineServices: true);
+                var newsMessages = await DataService.GetNewsAsync(forceFresh: true);
                 RefreshNewsMessages(newsMessages);
             }
             finally
@@ -116,7 +116,7 @@ namespace Elnono.MemberPortal.Core.ViewModels
             }
             // The title is passed as the newsId, so the details view identifies a message by its
             // title.
-            await ShowViewModelAsync<NewsDetailsViewModel>(new { newsId = news.Title });
+            await ShowViewModelAsync<NewsDetailsViewModel>(new { news.Title });
         }
 
         protected override void OnNewMessagesReceived(NewsChangedMessage msg)

@@ -204,7 +204,7 @@ namespace Elnono.MemberPortal.Core.ViewModels
 		private async Task SearchMemberAsync()
 		{
 			Hudaf.Logger.LogMethod(this, "SearchMemberAsync");
-			await this.ShowViewModelAsync<WhoIsWhoViewModel>(new { searchTerm = SearchMemberTerm });
+			await this.ShowViewModelAsync<WhoIsWhoViewModel>(new { SearchTerm = SearchMemberTerm });
 		}
 
 
@@ -213,7 +213,7 @@ namespace Elnono.MemberPortal.Core.ViewModels
 			Hudaf.Logger.LogMethod(this, "OpenLatestNewsAsync");
 			if (LatestNews == null) return;
 
-			await this.ShowViewModelAsync<NewsDetailsViewModel>(new { title = LatestNews.Title });
+			await this.ShowViewModelAsync<NewsDetailsViewModel>(new { Title = LatestNews.Title });
 		}
 
 
@@ -222,7 +222,7 @@ namespace Elnono.MemberPortal.Core.ViewModels
 			Hudaf.Logger.LogMethod(this, "OpenLatestEventAsync");
 			if (e == null) return;
 
-			await this.ShowViewModelAsync<EventDetailsViewModel>(new { id = e.Id });
+			await this.ShowViewModelAsync<EventDetailsViewModel>(new { e.Id });
 		}
 
 

@@ -216,7 +216,7 @@ namespace Elnono.MemberPortal.Core.ViewModels
             {
                 await ShowViewModelAsync<WhoIsWhoDetailsViewModel>(new
                                                                    {
-                                                                       MemberId = member.Mid
+                                                                       mid = member.Mid
                                                                    });
             }
         }
