@@ -9,6 +9,11 @@ namespace Elnono.PellaNia.Framework.Core.ErrorHandling
         MissingProxyCredentials,
         MissingCredentials,
         InsufficientRights,
-        ForbiddenRequest
+        ForbiddenRequest,
+        // The same failures under the names the platform clients use.
+        ProxyMissingCredentials = MissingProxyCredentials,
+        ProxyAuthenticationFailed = MissingProxyCredentials,
+        LoginFailed = MissingCredentials,
+        LoggedInButNoAuthorization = ForbiddenRequest
     }
 }

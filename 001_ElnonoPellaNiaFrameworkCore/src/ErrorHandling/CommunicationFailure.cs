@@ -11,6 +11,14 @@ namespace Elnono.PellaNia.Framework.Core.ErrorHandling
         NoConnectionAvailable,
         Conflict,
         Timeout,
-        NetworkIssue
+        NetworkIssue,
+        // The same failures under the names the platform clients use.
+        NoConnectionFound = NoConnectionAvailable,
+        NoConnection = NoConnectionAvailable,
+        ParsingServerResponseFailure = UnexpectedAnswerFromService,
+        InvalidResponse = UnexpectedAnswerFromService,
+        ServerNotFound = ServiceNotAvailable,
+        RestClientRequestFailed = NetworkIssue,
+        HeaderMissing = Conflict
     }
 }

@@ -9,6 +9,9 @@ namespace Elnono.PellaNia.Framework.Core.ErrorHandling
         InvalidServiceUrl,
         InvalidProxy,
         CredentialsNotValid,
-        DefaultCredentialsNotValid
+        DefaultCredentialsNotValid,
+        // The same failures under the names the platform clients use.
+        InvalidServiceUri = InvalidServiceUrl,
+        InvalidConfiguration = InvalidServiceUrl
     }
 }

@@ -6,5 +6,6 @@ namespace Elnono.PellaNia.Framework.Core.Http {
     public string Username { get; set; }
 
     public string Password { get; set; }
+    public string Domain { get; set; }
   }
 }

@@ -75,9 +75,14 @@ namespace Elnono.PellaNia.Framework.Mvvm
             InitializeTitle(parameters);
         }
 
-        public override async void Start()
+        /// <summary>
+        /// Completes when InitializeAsync and StartAsync have run, whether or not they failed.
+        /// </summary>
+        public Task Started { get; private set; } = Task.CompletedTask;
+
+        public override void Start()
         {
-            await Invoker.InvokeSafe(async () =>
+            Started = Invoker.InvokeSafe(async () =>
             {
                 await InitializeAsync(_parameters);
                 await StartAsync();

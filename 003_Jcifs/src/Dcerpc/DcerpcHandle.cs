@@ -309,7 +309,7 @@ namespace Jcifs.Dcerpc {
 		static void n_DoReceiveFragment_arrayBZ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0, bool p1)
 		{
 			global::Jcifs.Dcerpc.DcerpcHandle __this = global::Java.Lang.Object.GetObject<global::Jcifs.Dcerpc.DcerpcHandle> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			byte[] p0 = (byte[]) JNIEnv.GetArray (native_p0, JniHandleOwnership.None, typeof (byte));
+			byte[] p0 = (byte[]) JNIEnv.GetArray (native_p0, JniHandleOwnership.DoNotTransfer, typeof (byte));
 			__this.DoReceiveFragment (p0, p1);
 			// A null Java array arrives as a null managed array, so there is nothing to copy back.
 			if (p0 != null)
@@ -335,7 +335,7 @@ namespace Jcifs.Dcerpc {
 			global::Jcifs.Dcerpc.DcerpcHandle __this = global::Java.Lang.Object.GetObject<global::Jcifs.Dcerpc.DcerpcHandle> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			// The buffer is copied back after sending as well, so any change the override makes to
 			// the array reaches Java.
-			byte[] p0 = (byte[]) JNIEnv.GetArray (native_p0, JniHandleOwnership.None, typeof (byte));
+			byte[] p0 = (byte[]) JNIEnv.GetArray (native_p0, JniHandleOwnership.DoNotTransfer, typeof (byte));
 			__this.DoSendFragment (p0, p1, p2, p3);
 			if (p0 != null)
 				JNIEnv.CopyArray (p0, native_p0);
@@ -483,8 +483,8 @@ namespace Jcifs.Dcerpc {
 				// combined with OR; for example FirstFrag | LastFrag is 3.
 				get {
 					if (DCERPC_UUID_SYNTAX_NDR_jfieldId == IntPtr.Zero)
-						DCERPC_UUID_SYNTAX_NDR_jfieldId = JNIEnv.GetStaticFieldID (DcerpcHandle.class_ref, "DCERPC_UUID_SYNTAX_NDR", "Ljcifs/dcerpc/UUID;");
-					return GetObject<global::Jcifs.Dcerpc.UUID> (JNIEnv.GetStaticObjectField (DcerpcHandle.class_ref, DCERPC_UUID_SYNTAX_NDR_jfieldId), JniHandleOwnership.TransferLocalRef);
+						DCERPC_UUID_SYNTAX_NDR_jfieldId = JNIEnv.GetStaticFieldID (DcerpcConstants.class_ref, "DCERPC_UUID_SYNTAX_NDR", "Ljcifs/dcerpc/UUID;");
+					return GetObject<global::Jcifs.Dcerpc.UUID> (JNIEnv.GetStaticObjectField (DcerpcConstants.class_ref, DCERPC_UUID_SYNTAX_NDR_jfieldId), JniHandleOwnership.TransferLocalRef);
 				}
 			}
 		}

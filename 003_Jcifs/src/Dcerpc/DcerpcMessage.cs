@@ -52,8 +52,8 @@ namespace Jcifs.Dcerpc {
 					// been resolved yet. Concurrent first calls may both look it up, which only
 					// repeats the same lookup.
 					if (DCERPC_UUID_SYNTAX_NDR_jfieldId == IntPtr.Zero)
-						DCERPC_UUID_SYNTAX_NDR_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "DCERPC_UUID_SYNTAX_NDR", "Ljcifs/dcerpc/UUID;");
-					IntPtr __ret = JNIEnv.GetStaticObjectField (class_ref, DCERPC_UUID_SYNTAX_NDR_jfieldId);
+						DCERPC_UUID_SYNTAX_NDR_jfieldId = JNIEnv.GetStaticFieldID (DcerpcConstants.class_ref, "DCERPC_UUID_SYNTAX_NDR", "Ljcifs/dcerpc/UUID;");
+					IntPtr __ret = JNIEnv.GetStaticObjectField (DcerpcConstants.class_ref, DCERPC_UUID_SYNTAX_NDR_jfieldId);
 					// TransferLocalRef hands the local reference to the wrapper, so it must not be
 					// released here as well.
 					return global::Java.Lang.Object.GetObject<global::Jcifs.Dcerpc.UUID> (__ret, JniHandleOwnership.TransferLocalRef);

@@ -2,7 +2,6 @@ using System;
 using Android.Widget;
 using Cirrious.MvvmCross.Binding.Droid.Target;
 using Elnono.MemberPortal.Contracts.DataTransferObjects;
-using Elnono.MemberPortal.Core.ViewModels.Base;
 
 namespace MemberPortal.Droid.V2.Bindings
 {

@@ -5,7 +5,6 @@ using Cirrious.CrossCore.Core;
 using Cirrious.CrossCore.WeakSubscription;
 using Cirrious.MvvmCross.Binding.BindingContext;
 using Elnono.MemberPortal.Core.ViewModels;
-using Elnono.MemberPortal.Droid.Controls;
 using Elnono.PellaNia.Framework.Droid.Mvvm;
 using Object = Java.Lang.Object;
 

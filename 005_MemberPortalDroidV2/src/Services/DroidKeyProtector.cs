@@ -49,13 +49,6 @@ namespace MemberPortal.Droid.V2.Services
         public Task SaveKeyAsync(byte[] key)
         {
             var edit = _secretPreferences.Edit();
-            if (Build.VERSION.SdkInt >= BuildVersionCodes.M)
-            {
-                // with ANDROID M Aplication in UI has problems on getall preferences :(
-                // due some weird bug we have to convert bytearray from UNICODE to UTF-8
-                key = Encoding.Convert(Encoding.Unicode, Encoding.UTF8, key);
-            }
-
             var secretKeyString = Encrypt(key);
 
             edit.PutString(SettingsKey, secretKeyString);
@@ -74,11 +67,6 @@ namespace MemberPortal.Droid.V2.Services
                 return Task.FromResult<byte[]>(null);
 
             var secretKey = Decrypt(secretKeyString);
-            if (Build.VERSION.SdkInt >= BuildVersionCodes.M)
-            {
-                // we have to convert since we had written in other format on SaveKeyAsync
-                secretKey = Encoding.Convert(Encoding.UTF8, Encoding.Unicode, secretKey);
-            }
 
             return Task.FromResult(secretKey);
         }

@@ -55,7 +55,7 @@ namespace MemberPortal.Droid.V2.Services
         public async Task<TResponse> GetAsync<TResponse>(Uri url, IHttpRequestInvoker requestInvoker = null)
             where TResponse : class
         {
-            var client = new WebClient()
+            var client = new Elnono.PellaNia.Framework.Droid.Web.WebClient()
             {
                 Username = GetUsername(Credentials.Username),
                 Password = Credentials.Password,
@@ -155,7 +155,7 @@ namespace MemberPortal.Droid.V2.Services
         {
             var Position = s.IndexOf(@"\", StringComparison.InvariantCulture);
             if (Position <= -1)
-                return null;
+                return s;
 
             return s.Substring((Position + 1), s.Length - Position - 1);
         }

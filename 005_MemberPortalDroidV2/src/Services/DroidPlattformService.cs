@@ -24,7 +24,10 @@ namespace MemberPortal.Droid.V2.Services
         private readonly IDataProtector _dataProtector;
         private readonly ISharedPreferences _preferences;
 
-        public string ServiceUrl { get { return ConfigServiceUrl; } }
+        /// <summary>
+        /// The setting MEMBERPORTAL_SERVICE_URL points the app at another service; ConfigServiceUrl is the default.
+        /// </summary>
+        public string ServiceUrl { get { return System.Environment.GetEnvironmentVariable("MEMBERPORTAL_SERVICE_URL") ?? ConfigServiceUrl; } }
 
         public DroidPlattformService(IDataProtector dataProtector)
         {

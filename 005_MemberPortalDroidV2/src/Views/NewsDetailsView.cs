@@ -8,7 +8,6 @@ using Cirrious.CrossCore.Droid.Platform;
 using Cirrious.CrossCore.Droid.Views;
 using Cirrious.MvvmCross.Binding.BindingContext;
 using Elnono.PellaNia.Framework.Core.Diagnostics;
-using Elnono.PellaNia.Framework.Core.Exceptions;
 using Elnono.PellaNia.Framework.Droid.Mvvm;
 using Elnono.MemberPortal.Contracts.DataTransferObjects;
 using Elnono.MemberPortal.Core.ViewModels;

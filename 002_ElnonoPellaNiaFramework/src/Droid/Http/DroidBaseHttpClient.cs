@@ -10,6 +10,7 @@ namespace Elnono.PellaNia.Framework.Droid.Http
 {
     using System;
     using System.Net;
+    using System.Security.Cryptography.X509Certificates;
     using System.Threading;
     using System.Threading.Tasks;
     using Elnono.PellaNia.Framework.Core.ErrorHandling;
@@ -49,6 +50,14 @@ namespace Elnono.PellaNia.Framework.Droid.Http
         /// <inheritdoc/>
         public TimeSpan Timeout { get; set; }
 
+        /// <summary>
+        /// Creates the request for a call; subclasses override it to set more of the request.
+        /// </summary>
+        protected virtual HttpWebRequest CreateHttpWebRequest(Uri uri)
+        {
+            return (HttpWebRequest)HttpWebRequest.CreateHttp(uri);
+        }
+
         /// <inheritdoc/>
         public async Task<TResponse> GetAsync<TResponse>(Uri uri, IHttpRequestInvoker requestInvoker = null) where TResponse : class
         {
@@ -86,10 +95,10 @@ namespace Elnono.PellaNia.Framework.Droid.Http
 
             try
             {
-                webRequest = (HttpWebRequest)HttpWebRequest.CreateHttp(uri);
+                webRequest = this.CreateHttpWebRequest(uri);
                 // If ClientCertificate is null, a NullReferenceException is thrown here, and the
                 // outer catch maps it to CommunicationFailure.Unknown.
-                webRequest.ClientCertificates.Add(this.ClientCertificate.RetrieveCertificate());
+                webRequest.ClientCertificates.Add((X509Certificate)this.ClientCertificate.Original);
                 webRequest.Method = "GET";
                 // The same limit is also set as the request's own timeout in whole milliseconds;
                 // for example, 30 seconds gives 30000.
@@ -98,13 +107,10 @@ namespace Elnono.PellaNia.Framework.Droid.Http
                 if (this.Credentials != null)
                 {
                     webRequest.Credentials =
-                        new NetworkCredential(this.Credentials.UserName, this.Credentials.Password, this.Credentials.Domain);
+                        new NetworkCredential(this.Credentials.Username, this.Credentials.Password, this.Credentials.Domain);
                 }
 
-                foreach (var header in this.DefaultRequestHeaders)
-                {
-                    webRequest.Headers[header.Key] = header.Value;
-                }
+                this._defaultRequestHeaders.SetRequestHeaders(webRequest);
 
                 // Call the action
                 if (requestInvoker != null)
@@ -113,7 +119,7 @@ namespace Elnono.PellaNia.Framework.Droid.Http
                     {
                         // The invoker runs after credentials and default headers are applied, so
                         // it can replace them.
-                        await requestInvoker.ModifyRequest(webRequest);
+                        await requestInvoker.InvokeBeforeSendAsync(webRequest);
                     }
                     catch (Exception exception)
                     {
@@ -187,28 +193,25 @@ namespace Elnono.PellaNia.Framework.Droid.Http
 
             try
             {
-                webRequest = (HttpWebRequest)HttpWebRequest.CreateHttp(uri);
-                webRequest.ClientCertificates.Add(this.ClientCertificate.RetrieveCertificate());
+                webRequest = this.CreateHttpWebRequest(uri);
+                webRequest.ClientCertificates.Add((X509Certificate)this.ClientCertificate.Original);
                 webRequest.Method = "DELETE";
                 webRequest.Timeout = (int)this.Timeout.TotalMilliseconds;
 
                 if (this.Credentials != null)
                 {
                     webRequest.Credentials =
-                        new NetworkCredential(this.Credentials.UserName, this.Credentials.Password, this.Credentials.Domain);
+                        new NetworkCredential(this.Credentials.Username, this.Credentials.Password, this.Credentials.Domain);
                 }
 
-                foreach (var header in this.DefaultRequestHeaders)
-                {
-                    webRequest.Headers[header.Key] = header.Value;
-                }
+                this._defaultRequestHeaders.SetRequestHeaders(webRequest);
                 
                 // Call the action
                 if (requestInvoker != null)
                 {
                     try
                     {
-                        await requestInvoker.ModifyRequest(webRequest);
+                        await requestInvoker.InvokeBeforeSendAsync(webRequest);
                     }
                     catch (Exception exception)
                     {
@@ -324,23 +327,20 @@ namespace Elnono.PellaNia.Framework.Droid.Http
 
             try
             {
-                webRequest = (HttpWebRequest)HttpWebRequest.CreateHttp(uri);
-                webRequest.ClientCertificates.Add(this.ClientCertificate.RetrieveCertificate());
+                webRequest = this.CreateHttpWebRequest(uri);
+                webRequest.ClientCertificates.Add((X509Certificate)this.ClientCertificate.Original);
                 webRequest.Method = "POST";
                 webRequest.Timeout = (int)this.Timeout.TotalMilliseconds;
 
-                Hudaf.Logger.LogDebug("Will make POST request to {0}", uri);
+                Hudaf.Logger.LogVerbose("Will make POST request to {0}", uri);
 
                 if (this.Credentials != null)
                 {
                     webRequest.Credentials =
-                        new NetworkCredential(this.Credentials.UserName, this.Credentials.Password, this.Credentials.Domain);
+                        new NetworkCredential(this.Credentials.Username, this.Credentials.Password, this.Credentials.Domain);
                 }
 
-                foreach (var header in this.DefaultRequestHeaders)
-                {
-                    webRequest.Headers[header.Key] = header.Value;
-                }
+                this._defaultRequestHeaders.SetRequestHeaders(webRequest);
 
                 // Fill the request with data
                 await this.FillRequestAsync<TRequest>(webRequest, request);
@@ -352,7 +352,7 @@ namespace Elnono.PellaNia.Framework.Droid.Http
                     // and after credentials and headers are set.
                     try
                     {
-                        await requestInvoker.ModifyRequest(webRequest);
+                        await requestInvoker.InvokeBeforeSendAsync(webRequest);
                     }
                     catch (Exception exception)
                     {
@@ -360,15 +360,15 @@ namespace Elnono.PellaNia.Framework.Droid.Http
                     }
                 }
 
-                Hudaf.Logger.LogDebug("POST request to {0}: about to submit task to wait for timeout {1}", uri, this.Timeout);
+                Hudaf.Logger.LogVerbose("POST request to {0}: about to submit task to wait for timeout {1}", uri, this.Timeout);
                 // Same timeout handling as GET: when the token fires, the request is aborted and
                 // the failure is reported as a timeout.
                 using (token.Register(webRequest.Abort, useSynchronizationContext: false))
                 {
-                    Hudaf.Logger.LogDebug("POST request to {0}: about to get response", uri);
+                    Hudaf.Logger.LogVerbose("POST request to {0}: about to get response", uri);
                     using (var httpResponse = await webRequest.GetResponseAsync())
                     {
-                        Hudaf.Logger.LogDebug("POST request to {0}: about to parse response", uri);
+                        Hudaf.Logger.LogVerbose("POST request to {0}: about to parse response", uri);
                         return await this.ParseResponseAsync<TResponse>(httpResponse);
                     }
                 }

@@ -5,6 +5,7 @@ namespace MemberPortal.Shared
     /// </summary>
     public enum NotificationType
     {
+        Invalid = -1,
         Default = 0,
         News = 1,
         Videos = 2
