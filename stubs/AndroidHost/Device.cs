@@ -24,6 +24,7 @@ namespace AndroidHost
     {
         private static readonly TimeSpan QuietPeriod = TimeSpan.FromMilliseconds(300);
         private static readonly TimeSpan MaxWait = TimeSpan.FromSeconds(20);
+        private static bool _launched;
 
         /// <summary>
         /// The phone's personal folder, where the app keeps its file log, lies in the app's data folder.
@@ -39,6 +40,16 @@ namespace AndroidHost
         /// </summary>
         public string Launch()
         {
+            if (_launched)
+            {
+                // A restarted process: the app is set up anew, as the launcher does in a new process.
+                OnUiThread(() =>
+                {
+                    ActivityHost.KillProcess();
+                    new MemberPortal.Droid.V2.Setup(Application.Context).Initialize();
+                });
+            }
+            _launched = true;
             var launcher = typeof(MemberPortal.Droid.V2.Setup).Assembly.GetTypes()
                 .First(t => t.GetCustomAttributes(typeof(ActivityAttribute), false).Cast<ActivityAttribute>().Any(a => a.MainLauncher));
             OnUiThread(() => Application.Context.StartActivity(new Android.Content.Intent(Application.Context, launcher)));

@@ -67,6 +67,12 @@ namespace Android.App
             top.OnBackPressed();
         }
 
+        /// <summary>For the device (UI thread): the app's process ends; its activities go without further callbacks.</summary>
+        public static void KillProcess()
+        {
+            Stack.Clear();
+        }
+
         /// <summary>For the device (UI thread): the app goes to the background (OnPause, OnStop).</summary>
         public static void PauseTop()
         {
