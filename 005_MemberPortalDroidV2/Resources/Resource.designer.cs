@@ -661,6 +661,9 @@ namespace MemberPortal.Droid.V2
 			// aapt resource value: 0x7F07006E
 			public const int whoiswho_details_phone = 2131165294;
 			
+			// aapt resource value: 0x7F0700C0
+			public const int whoiswho_details_title = 2131165376;
+			
 			// aapt resource value: 0x7F07006F
 			public const int whoiswho_error_message = 2131165295;
 			

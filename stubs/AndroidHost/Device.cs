@@ -3,7 +3,7 @@
 // command, and prints the screen as text. Commands:
 //   tap <id> | tap <listId> <row> | type <id> <text> | ime <id> | check <id> on|off | menu <itemId|home>
 //   search <text> | submit | link <webViewId> <url> | js <webViewId> <method> <arg> | dialog positive|negative
-//   back | pause | resume | push <key=value>... | notification <n> | screen
+//   back | pause | resume | push <key=value>... | notification <n> | videoerror <videoViewId> | screen
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -122,6 +122,9 @@ namespace AndroidHost
                 case "notification":
                     OnUiThread(() => NotificationManager.Tap(int.Parse(words[1])));
                     break;
+                case "videoerror":
+                    OnUiThread(() => Find<VideoView>(words[1]).SimulateError());
+                    break;
                 case "screen":
                     break;
                 default:
@@ -189,6 +192,11 @@ namespace AndroidHost
                 var actionBar = (top as AppCompatActivity)?.SupportActionBar;
                 if (actionBar != null && !actionBar.IsShowing)
                     text.AppendLine("  (action bar hidden)");
+                var menu = top.OptionsMenu;
+                var searchBox = menu == null ? null : Enumerable.Range(0, menu.Size()).Select(menu.GetItem)
+                    .FirstOrDefault(i => i.IsActionViewExpanded && i.ActionView is SearchView)?.ActionView as SearchView;
+                if (searchBox != null)
+                    text.AppendLine("  (search box \"" + searchBox.Query + "\")");
                 if (top.ContentView != null)
                     Print(top.ContentView, 1, text);
                 foreach (var dialog in top.Dialogs.Where(d => d.IsShowing))

@@ -162,9 +162,9 @@ namespace MemberPortal.Droid.V2.Services
             // The type is passed to NotificationReceiver as an int extra.
             notificationIntent.PutExtra("notificationTyp", (int) notificationType);
 
-            // Request code 1 with UpdateCurrent reuses one PendingIntent for every notification
-            // and replaces its extra with the latest message's type.
-            var pendingIntent = PendingIntent.GetBroadcast(this, 1, notificationIntent, PendingIntentFlags.UpdateCurrent);
+            // The type is the request code, so each type has its own PendingIntent and
+            // UpdateCurrent only replaces the extra of a notification of the same type.
+            var pendingIntent = PendingIntent.GetBroadcast(this, (int) notificationType, notificationIntent, PendingIntentFlags.UpdateCurrent);
                 
             
             // With auto-cancel set, the notification disappears when the user taps it.

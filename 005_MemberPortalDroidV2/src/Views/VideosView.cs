@@ -148,8 +148,9 @@ namespace MemberPortal.Droid.V2.Views
             {
                 View v = base.GetBindableView(convertView, dataContext, Resource.Layout.VideosViewFirstItem);
                 _ImageContainer = v.FindViewById<FrameLayout>(Resource.Id.image_container);
-                // Each call for the first item adds a handler, and only the latest container is
-                // kept for unsubscribing in Dispose.
+                // A recycled container already has the handler, so it is removed before it is
+                // added; only the latest container is kept for unsubscribing in Dispose.
+                _ImageContainer.Click -= ImageContainerOnClick;
                 _ImageContainer.Click += ImageContainerOnClick;
                 return v;
             }

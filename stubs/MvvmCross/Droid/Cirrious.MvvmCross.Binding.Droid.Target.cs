@@ -1,5 +1,5 @@
 // Stand-in for MvvmCross 3's Cirrious.MvvmCross.Binding.Droid.Target, written from its callers: the base of the app's custom
-// target bindings and the built-in targets the layouts use (Text, Checked, Click, Visible, Hidden, Enabled, any settable property).
+// target bindings and the built-in targets the layouts use (Text, Checked, Rating, Click, Visible, Hidden, Enabled, any settable property).
 using System;
 using System.Reflection;
 using System.Windows.Input;
@@ -129,6 +129,12 @@ namespace Cirrious.MvvmCross.Binding.Droid.Target
                             return new MvxCompoundButtonCheckedTargetBinding((CompoundButton)view);
                         }
                         break;
+                    case "Rating":
+                        if (view is RatingBar)
+                        {
+                            return new MvxRatingBarRatingTargetBinding((RatingBar)view);
+                        }
+                        break;
                     case "Click":
                         return new MvxViewClickTargetBinding(view);
                     case "Visible":
@@ -246,6 +252,51 @@ namespace Cirrious.MvvmCross.Binding.Droid.Target
             if (isDisposing && view != null)
             {
                 view.CheckedChange -= OnCheckedChange;
+            }
+            base.Dispose(isDisposing);
+        }
+    }
+
+    /// <summary>
+    /// Rating of a RatingBar, two-way (RatingBarChange); the source property gets the stars converted to its type.
+    /// </summary>
+    internal class MvxRatingBarRatingTargetBinding : MvxAndroidTargetBinding
+    {
+        public MvxRatingBarRatingTargetBinding(RatingBar view) : base(view)
+        {
+        }
+
+        public override Type TargetType
+        {
+            get { return typeof(float); }
+        }
+
+        public override MvxBindingMode DefaultMode
+        {
+            get { return MvxBindingMode.TwoWay; }
+        }
+
+        public override void SubscribeToEvents()
+        {
+            ((RatingBar)Target).RatingBarChange += OnRatingBarChange;
+        }
+
+        private void OnRatingBarChange(object sender, RatingBar.RatingBarChangeEventArgs args)
+        {
+            FireValueChanged(args.Rating);
+        }
+
+        protected override void SetValueImpl(object target, object value)
+        {
+            ((RatingBar)target).Rating = (float)value;
+        }
+
+        protected override void Dispose(bool isDisposing)
+        {
+            var view = Target as RatingBar;
+            if (isDisposing && view != null)
+            {
+                view.RatingBarChange -= OnRatingBarChange;
             }
             base.Dispose(isDisposing);
         }
