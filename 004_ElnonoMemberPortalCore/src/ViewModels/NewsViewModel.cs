@@ -114,7 +114,7 @@ namespace Elnono.MemberPortal.Core.ViewModels
             {
                 return;
             }
-            // The title is passed as the newsId, so the details view identifies a message by its
+            // The title is passed as Title, so the details view identifies a message by its
             // title.
             await ShowViewModelAsync<NewsDetailsViewModel>(new { news.Title });
         }

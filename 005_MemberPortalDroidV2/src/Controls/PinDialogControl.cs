@@ -29,19 +29,19 @@ namespace MemberPortal.Droid.V2.Controls
         protected override void CreateBinding()
         {
             _set = this.CreateBindingSet<PinDialogControl, PinDialog>();
-            // When IsIntroVisible is true the intro panel is hidden and the PIN entry panel shown,
+            // When IsIntroVisible is true the intro panel is shown and the PIN entry panel hidden,
             // so exactly one of the two panels is visible at a time.
             _set.BindTrigger(vm => vm.IsIntroVisible,b =>
             {                
                 if (b)
                 {
-                    FindViewById<LinearLayout>(Resource.Id.pin_intro).Visibility = ViewStates.Gone;
-                    FindViewById<LinearLayout>(Resource.Id.pin_set).Visibility = ViewStates.Visible;
+                    FindViewById<LinearLayout>(Resource.Id.pin_intro).Visibility = ViewStates.Visible;
+                    FindViewById<LinearLayout>(Resource.Id.pin_set).Visibility = ViewStates.Gone;
                 }
                 else
                 {
-                    FindViewById<LinearLayout>(Resource.Id.pin_intro).Visibility = ViewStates.Visible;
-                    FindViewById<LinearLayout>(Resource.Id.pin_set).Visibility = ViewStates.Gone;
+                    FindViewById<LinearLayout>(Resource.Id.pin_intro).Visibility = ViewStates.Gone;
+                    FindViewById<LinearLayout>(Resource.Id.pin_set).Visibility = ViewStates.Visible;
                 }
             });
             _set.Bind<TextView>(

@@ -22,7 +22,8 @@ namespace Cirrious.MvvmCross.Binding.Bindings
     }
 
     /// <summary>
-    /// "Target Path": the target name and the source path (property names separated by dots; empty or "." is the source itself).
+    /// "Target Path": the target name and the source path (property names separated by dots, each may carry a list index as
+    /// in LatestEvents[0].Title; empty or "." is the source itself).
     /// </summary>
     internal class MvxBindingDescription
     {
@@ -292,7 +293,7 @@ namespace Cirrious.MvvmCross.Binding.Bindings
 
         private void OnPropertyChanged(int level, string propertyName)
         {
-            if (!string.IsNullOrEmpty(propertyName) && propertyName != _path[level])
+            if (!string.IsNullOrEmpty(propertyName) && propertyName != _path[level].Split('[')[0])
             {
                 return;
             }
@@ -318,10 +319,18 @@ namespace Cirrious.MvvmCross.Binding.Bindings
         }
 
         /// <summary>
-        /// The property's value; null when the object or the property is missing or the getter throws (traced).
+        /// The property's value, or for "Name[i]" the list item at i; null when the object, the property or the item is
+        /// missing or the getter throws (traced).
         /// </summary>
         private static object ReadProperty(object owner, string name)
         {
+            var bracket = name.IndexOf('[');
+            if (bracket > 0)
+            {
+                var list = ReadProperty(owner, name.Substring(0, bracket)) as System.Collections.IList;
+                var index = int.Parse(name.Substring(bracket + 1).TrimEnd(']'), CultureInfo.InvariantCulture);
+                return list != null && index < list.Count ? list[index] : null;
+            }
             var property = owner == null ? null : FindProperty(owner.GetType(), name);
             if (property == null || !property.CanRead)
             {

@@ -1,5 +1,7 @@
 // Stand-in for MvvmCross 3's Cirrious.MvvmCross.Binding.Droid.Views, written from its callers: MvxListView (ItemsSource,
-// ItemClick, local:MvxItemTemplate) and MvxAdapter, whose rows are item templates bound to their item.
+// ItemClick, local:MvxItemTemplate) and MvxAdapter, whose rows are item templates bound to their item
+// (or, without a template, the item's text).
+using System;
 using System.Collections;
 using System.Collections.Specialized;
 using System.Runtime.CompilerServices;
@@ -155,6 +157,11 @@ namespace Cirrious.MvvmCross.Binding.Droid.Views
 
         protected virtual View GetBindableView(View convertView, object dataContext, int templateId)
         {
+            if (templateId == 0)
+            {
+                // No template: MvvmCross shows the item's ToString() in a plain text row.
+                return new TextView(Context) { Text = Convert.ToString(dataContext) };
+            }
             RowInfo row;
             if (convertView != null && _rows.TryGetValue(convertView, out row))
             {

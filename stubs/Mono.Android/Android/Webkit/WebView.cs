@@ -1,5 +1,5 @@
 // Stand-in for Xamarin.Android's Android.Webkit: a WebView keeps its URL or the HTML it was given, its settings,
-// its WebViewClient and its JavaScript interfaces. Loading reports page start and finish to the client on the UI
+// its WebViewClient, its JavaScript interfaces and the URLs it loaded (for GoBack). Loading reports page start and finish to the client on the UI
 // thread; nothing is fetched or rendered. The device taps a link with SimulateLinkTap and plays the page calling
 // a JavaScript interface with CallJavascriptInterface.
 namespace Android.Webkit
@@ -19,6 +19,7 @@ namespace Android.Webkit
     public class WebView : ViewGroup
     {
         private readonly Dictionary<string, Java.Lang.Object> _interfaces = new Dictionary<string, Java.Lang.Object>();
+        private readonly List<string> _history = new List<string>();
         private WebViewClient _client;
 
         public WebView(Context context) : base(context)
@@ -58,7 +59,28 @@ namespace Android.Webkit
         public void LoadUrl(string url)
         {
             Data = null;
+            _history.Add(url);
             Load(url);
+        }
+
+        public bool CanGoBack()
+        {
+            return _history.Count > 1;
+        }
+
+        /// <summary>Loads the URL before the current one (pages loaded with LoadUrl).</summary>
+        public void GoBack()
+        {
+            if (CanGoBack())
+            {
+                _history.RemoveAt(_history.Count - 1);
+                Load(_history[_history.Count - 1]);
+            }
+        }
+
+        public void Reload()
+        {
+            Load(Url);
         }
 
         public void LoadDataWithBaseURL(string baseUrl, string data, string mimeType, string encoding, string historyUrl)

@@ -1,0 +1,86 @@
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using Elnono.MemberPortal.Contracts.DataTransferObjects;
+using Elnono.MemberPortal.Core.ViewModels;
+using MemberPortal.Tests.Core;
+using Xunit;
+
+namespace MemberPortal.Tests.App
+{
+    public class StartScreenTests : AppTest
+    {
+        [Fact]
+        public void StartShowsTheLatestNewsAndTheNextTwoEventsAndOpensEach()
+        {
+            LogIn();
+
+            Assert.Contains("start_latest_news_title TextView \"Neues Mitgliederportal\"", Screen);
+            Assert.Contains("start_event1 LinearLayout bg=event_blue_line\n        start_event1_title TextView \"LifeShape Lauftreff\"", Screen);
+            Assert.Contains("start_event2_title TextView \"LAN-Party\"", Screen);
+            Assert.StartsWith("== NewsDetailsView", Do("tap start_latest_news"));
+            Assert.Contains("Neues Mitgliederportal", Device.Find<Android.Webkit.WebView>("NewsDetailsWebView").Data);
+            Assert.StartsWith("== EventDetailsView", Do("back", "tap start_event2"));
+            Assert.Contains("LAN-Party", Device.Find<Android.Webkit.WebView>("eventDetailWebView").Data);
+        }
+
+        [Fact]
+        public void ASearchOfThreeOrMoreCharactersOpensWhoIsWhoWithIt()
+        {
+            LogIn();
+
+            Assert.StartsWith("== StartView", Do("search Be", "submit"));
+            Assert.Contains("whoiswho_item_last_name TextView \"Berger\"", Do("search Ber", "submit"));
+        }
+
+        [Fact]
+        public void TheDrawerLeadsToEveryScreenAndBackReturns()
+        {
+            LogIn();
+            Assert.Contains("drawer_member_name TextView \"Demo\"", Do("menu home"));
+
+            var screens = new Dictionary<string, string>
+            {
+                { "whoiswho", "WhoIsWhoView" }, { "news", "NewsView" }, { "events", "EventsView" }, { "videos", "VideosView" },
+                { "settings", "SettingsView" }, { "rating", "RatingView" }, { "about", "AboutView" }
+            };
+            foreach (var screen in screens)
+            {
+                Assert.StartsWith("== " + screen.Value, Do("tap drawer_" + screen.Key));
+                // Who is Who opens with its search box expanded; the first back collapses it.
+                Assert.StartsWith("== StartView", Do(screen.Key == "whoiswho" ? new[] { "back", "back" } : new[] { "back" }));
+            }
+            Assert.Contains("about_title TextView \"Impressum\"", Do("tap drawer_about"));
+            Assert.StartsWith("== StartView", Do("back", "tap drawer_start"));
+        }
+
+        [Fact]
+        public void TheAnalyticsNoticeAndThePinOfferShowOnTheFirstStartOnly()
+        {
+            LogIn();
+            Assert.Contains("-- dialog: Hinweis auf neue App-Analysen", Screen);
+            Assert.Contains("action_done_intro TextView \"Not now\"", Screen);
+
+            Do("back", "tap action_done_intro");
+            Assert.DoesNotContain("-- dialog", Screen);
+
+            Restart();
+            Assert.DoesNotContain("-- dialog", LogIn());
+        }
+
+        [Fact]
+        public async Task NoUpcomingEventsLeaveTheEventTilesEmptyAndInert()
+        {
+            var host = new CoreHost();
+            host.Data.Answers["get_Session"] = a => new Session { FirstName = "Anna" };
+            host.Data.Answers["SearchEventsAsync"] = a => Task.FromResult(new EventSearchResult { Events = new List<Event>(), Year = 2030, Month = 1 });
+            var start = host.Load<StartViewModel>();
+            await start.Started;
+            var dialogs = host.Dialogs.Calls.Count;
+
+            Assert.Equal(EventCategory.None, start.LatestEventCategory);
+            await start.OpenLatestEvent1Command.ExecuteAsync();
+            Assert.Empty(host.Shown);
+            Assert.Equal(dialogs, host.Dialogs.Calls.Count);
+        }
+    }
+}
