@@ -56,8 +56,9 @@ namespace MemberPortal.Tests.App
         [Fact]
         public void TheAnalyticsNoticeAndThePinOfferShowOnTheFirstStartOnly()
         {
+            // The notice comes once the start data has loaded; one more settle covers a slow machine.
             LogIn();
-            Assert.Contains("-- dialog: Hinweis auf neue App-Analysen", Screen);
+            Assert.Contains("-- dialog: Hinweis auf neue App-Analysen", Do("screen"));
             Assert.Contains("action_done_intro TextView \"Not now\"", Screen);
 
             Do("back", "tap action_done_intro");
