@@ -31,6 +31,8 @@ namespace AndroidHost
         /// </summary>
         public Device()
         {
+            // The phone starts the app's background work at once, without waiting for the thread pool to grow.
+            System.Threading.ThreadPool.SetMinThreads(32, 32);
             System.IO.Directory.CreateDirectory(System.IO.Path.Combine(Application.DataDir, "Documents"));
             Environment.SetEnvironmentVariable("HOME", Application.DataDir);
         }
@@ -169,7 +171,11 @@ namespace AndroidHost
 
         private static string Settle()
         {
-            Looper.MainLooper.WaitForIdle(QuietPeriod, MaxWait);
+            // Work still queued for the thread pool may post to the UI thread: the screen settles when none is left.
+            var deadline = DateTime.UtcNow + MaxWait;
+            while (Looper.MainLooper.WaitForIdle(QuietPeriod, MaxWait) && System.Threading.ThreadPool.PendingWorkItemCount > 0 && DateTime.UtcNow < deadline)
+            {
+            }
             string screen = null;
             OnUiThread(() => screen = Screen());
             return screen;
