@@ -22,5 +22,29 @@ namespace MemberPortal.Tests.App
             Assert.Contains("drawer_member_name TextView \"" + firstName + "\"", Do("back", "menu home"));
             Assert.DoesNotContain("LoginView", Do("back", "back", "back"));
         }
+
+        [Fact]
+        public void AWrongPasswordKeepsTheLoginScreenAndShowsTheFailure()
+        {
+            LogIn("demo", "wrong");
+
+            Assert.StartsWith("== LoginView", Screen);
+            Assert.Contains("-- dialog:  | Login failed. Please check your user name and password.", Screen);
+        }
+
+        [Fact]
+        public void LoginCannotRunWithoutUserNameOrPassword()
+        {
+            Assert.Contains("button_done Button \"Log in\" [disabled]", Do("type login_username demo"));
+            Assert.Contains("button_done Button \"Log in\" [disabled]", Do("type login_username ", "type edit2 demo"));
+            Assert.StartsWith("== LoginView", Do("ime edit2"));
+            Assert.DoesNotContain("-- dialog", Screen);
+        }
+
+        [Fact]
+        public void TheCareerPageOpensInTheBrowser()
+        {
+            Assert.Contains("-- intent: android.intent.action.VIEW https://www.careers.example/employer/", Do("tap login_career"));
+        }
     }
 }

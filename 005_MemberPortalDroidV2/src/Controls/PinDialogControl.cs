@@ -29,11 +29,10 @@ namespace MemberPortal.Droid.V2.Controls
         protected override void CreateBinding()
         {
             _set = this.CreateBindingSet<PinDialogControl, PinDialog>();
-            // When IsIntroVisible is true the intro panel is hidden and the PIN entry panel shown,
-            // so exactly one of the two panels is visible at a time.
+            // Exactly one of the two panels is visible at a time: the intro or the PIN entry.
             _set.BindTrigger(vm => vm.IsIntroVisible,b =>
             {                
-                if (b)
+                if (!b)
                 {
                     FindViewById<LinearLayout>(Resource.Id.pin_intro).Visibility = ViewStates.Gone;
                     FindViewById<LinearLayout>(Resource.Id.pin_set).Visibility = ViewStates.Visible;
