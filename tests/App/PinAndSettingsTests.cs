@@ -1,0 +1,109 @@
+using System;
+using System.IO;
+using System.Linq;
+using Elnono.PellaNia.Framework.Core;
+using WindowsAzure.Messaging;
+using Xunit;
+
+namespace MemberPortal.Tests.App
+{
+    public class PinAndSettingsTests : AppTest
+    {
+        /// <summary>
+        /// Logs in as demo and closes the analytics notice, which shows over the PIN offer.
+        /// </summary>
+        private string LogInAndCloseNotice()
+        {
+            LogIn();
+            return Do("back");
+        }
+
+        private string SetPin(string pin, string confirmation = null)
+        {
+            return Do("type action_pin " + pin, "type action_pin_confirm " + (confirmation ?? pin), "tap action_pin_save");
+        }
+
+        private string OpenSettings()
+        {
+            return Do("menu home", "tap drawer_settings");
+        }
+
+        [Fact]
+        public void ThePinOfferedAfterLoginIsSavedWhenSecureAndConfirmedAndLogsInAfterARestart()
+        {
+            Assert.Contains("action_cancel_intro TextView \"Set PIN\"", LogInAndCloseNotice());
+            Assert.Contains("action_pin_save TextView \"Save\" [disabled]", Do("tap action_cancel_intro"));
+            Assert.Contains("action_notification TextView \"Dein PIN ist nicht sicher genug\"", SetPin("1234"));
+            Assert.Contains("action_notification TextView \"Deine PINs stimmen nicht überein\"", SetPin("1357", "1358"));
+            Assert.DoesNotContain("PinDialogControl", SetPin("1357"));
+            Assert.DoesNotContain("1357", string.Concat(Directory.GetFiles(Android.App.Application.DataDir, "*", SearchOption.AllDirectories).Select(File.ReadAllText)));
+
+            Assert.Contains("edit1 EditText \"\"", Restart());
+            Assert.StartsWith("== StartView", Do("type edit1 1357", "tap button_done"));
+        }
+
+        [Fact]
+        public void WrongPinsShowTheRemainingAttemptsAndTheThirdDeletesThePin()
+        {
+            LogInAndCloseNotice();
+            Do("tap action_cancel_intro");
+            SetPin("1357");
+            Restart();
+
+            Assert.Contains("\"Falscher PIN. Noch 2 Versuch(e).\"", Do("type edit1 1111", "tap button_done"));
+            Assert.Contains("\"Falscher PIN. Noch 1 Versuch(e).\"", Do("type edit1 1111", "tap button_done"));
+            Do("type edit1 1111", "tap button_done");
+            Assert.Contains("login_username EditText", Screen);
+            Assert.DoesNotContain("edit1", Screen);
+        }
+
+        [Fact]
+        public void ThePinIsDeletedFromSettingsAndFromTheLoginScreen()
+        {
+            LogInAndCloseNotice();
+            Do("tap action_done_intro");
+            Assert.Contains("button TextView \"Set PIN\"", OpenSettings());
+            Assert.Contains("pin_set LinearLayout", Do("tap button"));
+            Assert.Contains("button TextView \"Delete PIN\"", SetPin("2468"));
+            Assert.Contains("button TextView \"Set PIN\"", Do("tap button"));
+            Do("tap button");
+            SetPin("2468");
+
+            Assert.Contains("-- dialog: PIN-Login löschen", Restart() + Do("tap login_delete_pin"));
+            Assert.Contains("login_username EditText", Do("dialog positive"));
+            Assert.DoesNotContain("edit1", Screen);
+        }
+
+        [Fact]
+        public void NotificationsAndAnalyticsChoicesAreKeptAndBiometricLoginStaysOff()
+        {
+            LogInAndCloseNotice();
+            Do("tap action_done_intro");
+            OpenSettings();
+            Assert.NotEmpty(NotificationHub.Registrations);
+            Do("tap settings_notifications", "tap settings_analytics", "tap settings_biometric");
+            Assert.Empty(NotificationHub.Registrations);
+
+            Restart();
+            LogIn();
+            Assert.Contains("settings_notifications SwitchCompat \"Notifications\" [off]", OpenSettings());
+            Assert.Contains("settings_analytics SwitchCompat \"Usage analytics\" [off]", Screen);
+            Assert.Contains("settings_biometric SwitchCompat \"Fingerprint login\" [off] [disabled]", Screen);
+            Assert.Contains("settings_notifications SwitchCompat \"Notifications\" [on]", Do("tap settings_notifications", "tap settings_analytics"));
+            Assert.Contains("settings_analytics SwitchCompat \"Usage analytics\" [on]", Screen);
+            Assert.NotEmpty(NotificationHub.Registrations);
+        }
+
+        [Fact]
+        public void AfterAnHourInTheBackgroundTheAppAsksForTheLoginAgain()
+        {
+            LogInAndCloseNotice();
+            Do("tap action_done_intro");
+            Assert.StartsWith("== StartView", Do("pause", "resume"));
+
+            Do("pause");
+            Hudaf.Settings.Save("AutoLogoutDate", DateTime.Now.AddMinutes(-60).ToFileTimeUtc().ToString());
+            Assert.StartsWith("== LoginView", Do("resume"));
+        }
+    }
+}
