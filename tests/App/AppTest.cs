@@ -39,6 +39,17 @@ namespace MemberPortal.Tests.App
             return Screen;
         }
 
+        /// <summary>
+        /// Runs the commands, then looks again until the screen shows the text: on a busy machine the app's work on
+        /// other threads can outlast the device's quiet period.
+        /// </summary>
+        protected string DoUntil(string text, params string[] commands)
+        {
+            Do(commands);
+            SpinWait.SpinUntil(() => Screen.Contains(text) || Do("screen").Contains(text), 20000);
+            return Screen;
+        }
+
         protected string Restart()
         {
             return Screen = Device.Launch();
@@ -46,7 +57,7 @@ namespace MemberPortal.Tests.App
 
         protected string LogIn(string user = "demo", string password = "demo")
         {
-            return Do("type login_username " + user, "type edit2 " + password, "tap button_done");
+            return DoUntil("== StartView", "type login_username " + user, "type edit2 " + password, "tap button_done");
         }
 
         private static string StartServer()

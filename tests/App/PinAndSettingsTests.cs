@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Elnono.PellaNia.Framework.Core;
 using WindowsAzure.Messaging;
 using Xunit;
@@ -14,7 +15,7 @@ namespace MemberPortal.Tests.App
         /// </summary>
         private string LogInAndCloseNotice()
         {
-            LogIn();
+            DoUntil("-- dialog: Hinweis", "type login_username demo", "type edit2 demo", "tap button_done");
             return Do("back");
         }
 
@@ -38,8 +39,9 @@ namespace MemberPortal.Tests.App
             Assert.DoesNotContain("PinDialogControl", SetPin("1357"));
             Assert.DoesNotContain("1357", string.Concat(Directory.GetFiles(Android.App.Application.DataDir, "*", SearchOption.AllDirectories).Select(File.ReadAllText)));
 
-            Assert.Contains("edit1 EditText \"\"", Restart());
-            Assert.StartsWith("== StartView", Do("type edit1 1357", "tap button_done"));
+            Restart();
+            Assert.Contains("edit1 EditText \"\"", DoUntil("edit1", "screen"));
+            Assert.StartsWith("== StartView", DoUntil("== StartView", "type edit1 1357", "tap button_done"));
         }
 
         [Fact]
@@ -49,11 +51,12 @@ namespace MemberPortal.Tests.App
             Do("tap action_cancel_intro");
             SetPin("1357");
             Restart();
+            DoUntil("edit1", "screen");
 
             Assert.Contains("\"Falscher PIN. Noch 2 Versuch(e).\"", Do("type edit1 1111", "tap button_done"));
             Assert.Contains("\"Falscher PIN. Noch 1 Versuch(e).\"", Do("type edit1 1111", "tap button_done"));
-            Do("type edit1 1111", "tap button_done");
-            Assert.Contains("login_username EditText", Screen);
+            Assert.Contains("login_username EditText", Do("type edit1 1111", "tap button_done"));
+            Assert.Contains("login_failed_message TextView \"PIN wurde gelöscht.\"", Screen);
             Assert.DoesNotContain("edit1", Screen);
         }
 
@@ -65,11 +68,12 @@ namespace MemberPortal.Tests.App
             Assert.Contains("button TextView \"Set PIN\"", OpenSettings());
             Assert.Contains("pin_set LinearLayout", Do("tap button"));
             Assert.Contains("button TextView \"Delete PIN\"", SetPin("2468"));
-            Assert.Contains("button TextView \"Set PIN\"", Do("tap button"));
+            Assert.Contains("button TextView \"Set PIN\"", DoUntil("\"Set PIN\"", "tap button"));
             Do("tap button");
             SetPin("2468");
 
-            Assert.Contains("-- dialog: PIN-Login löschen", Restart() + Do("tap login_delete_pin"));
+            Restart();
+            Assert.Contains("-- dialog: PIN-Login löschen", DoUntil("edit1", "screen") + Do("tap login_delete_pin"));
             Assert.Contains("login_username EditText", Do("dialog positive"));
             Assert.DoesNotContain("edit1", Screen);
         }
@@ -82,16 +86,17 @@ namespace MemberPortal.Tests.App
             OpenSettings();
             Assert.NotEmpty(NotificationHub.Registrations);
             Do("tap settings_notifications", "tap settings_analytics", "tap settings_biometric");
-            Assert.Empty(NotificationHub.Registrations);
+            Assert.True(SpinWait.SpinUntil(() => NotificationHub.Registrations.Count == 0, 20000));
 
             Restart();
+            DoUntil("login_username", "screen");
             LogIn();
-            Assert.Contains("settings_notifications SwitchCompat \"Notifications\" [off]", OpenSettings());
+            Assert.Contains("settings_notifications SwitchCompat \"Notifications\" [off]", DoUntil("SettingsView", "menu home", "tap drawer_settings"));
             Assert.Contains("settings_analytics SwitchCompat \"Usage analytics\" [off]", Screen);
             Assert.Contains("settings_biometric SwitchCompat \"Fingerprint login\" [off] [disabled]", Screen);
-            Assert.Contains("settings_notifications SwitchCompat \"Notifications\" [on]", Do("tap settings_notifications", "tap settings_analytics"));
+            Assert.Contains("settings_notifications SwitchCompat \"Notifications\" [on]", DoUntil("\"Notifications\" [on]", "tap settings_notifications", "tap settings_analytics"));
             Assert.Contains("settings_analytics SwitchCompat \"Usage analytics\" [on]", Screen);
-            Assert.NotEmpty(NotificationHub.Registrations);
+            Assert.True(SpinWait.SpinUntil(() => NotificationHub.Registrations.Count > 0, 20000));
         }
 
         [Fact]
@@ -103,7 +108,7 @@ namespace MemberPortal.Tests.App
 
             Do("pause");
             Hudaf.Settings.Save("AutoLogoutDate", DateTime.Now.AddMinutes(-60).ToFileTimeUtc().ToString());
-            Assert.StartsWith("== LoginView", Do("resume"));
+            Assert.StartsWith("== LoginView", DoUntil("== LoginView", "resume"));
         }
     }
 }

@@ -26,7 +26,7 @@ namespace MemberPortal.Tests.App
         [Fact]
         public void AWrongPasswordKeepsTheLoginScreenAndShowsTheFailure()
         {
-            LogIn("demo", "wrong");
+            DoUntil("-- dialog", "type login_username demo", "type edit2 wrong", "tap button_done");
 
             Assert.StartsWith("== LoginView", Screen);
             Assert.Contains("-- dialog:  | Login failed. Please check your user name and password.", Screen);
