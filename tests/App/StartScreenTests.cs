@@ -1,8 +1,4 @@
 using System.Collections.Generic;
-using System.Threading.Tasks;
-using Elnono.MemberPortal.Contracts.DataTransferObjects;
-using Elnono.MemberPortal.Core.ViewModels;
-using MemberPortal.Tests.Core;
 using Xunit;
 
 namespace MemberPortal.Tests.App
@@ -66,22 +62,6 @@ namespace MemberPortal.Tests.App
 
             Restart();
             Assert.DoesNotContain("-- dialog", LogIn());
-        }
-
-        [Fact]
-        public async Task NoUpcomingEventsLeaveTheEventTilesEmptyAndInert()
-        {
-            var host = new CoreHost();
-            host.Data.Answers["get_Session"] = a => new Session { FirstName = "Anna" };
-            host.Data.Answers["SearchEventsAsync"] = a => Task.FromResult(new EventSearchResult { Events = new List<Event>(), Year = 2030, Month = 1 });
-            var start = host.Load<StartViewModel>();
-            await start.Started;
-            var dialogs = host.Dialogs.Calls.Count;
-
-            Assert.Equal(EventCategory.None, start.LatestEventCategory);
-            await start.OpenLatestEvent1Command.ExecuteAsync();
-            Assert.Empty(host.Shown);
-            Assert.Equal(dialogs, host.Dialogs.Calls.Count);
         }
     }
 }

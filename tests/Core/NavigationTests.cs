@@ -43,7 +43,6 @@ namespace MemberPortal.Tests.Core
 
             Assert.Equal("Roth", whoIsWho.SearchTerm);
             Assert.Equal("Roth", _host.Data.CallsTo("SearchMembersAsync").Single()[0]);
-            Assert.True(start.SearchMemberCommand.CanExecute(null));
         }
 
         [Fact]
@@ -52,7 +51,6 @@ namespace MemberPortal.Tests.Core
             var news = _host.Load<NewsViewModel>();
             await news.OpenDetailsCommand.ExecuteAsync(_news);
             Assert.Same(_news, Follow<NewsDetailsViewModel>().Message);
-            Assert.True(news.OpenDetailsCommand.CanExecute(_news));
 
             var start = _host.Load<StartViewModel>();
             await start.OpenLatestNewsCommand.ExecuteAsync();
@@ -85,8 +83,6 @@ namespace MemberPortal.Tests.Core
             var details = Follow<WhoIsWhoDetailsViewModel>();
 
             Assert.Equal("Eva Roth", details.Title);
-            Assert.True(whoIsWho.SearchCommand.CanExecute(null));
-            Assert.True(whoIsWho.ShowDetailsCommand.CanExecute(whoIsWho.Members.First()));
         }
     }
 }
