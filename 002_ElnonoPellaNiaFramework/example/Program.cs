@@ -60,7 +60,7 @@ public static class Program
         }
         catch (AppException exception)
         {
-            Console.WriteLine("GET /missing -> " + exception.GetType().Name + " " + ((ConfigurationException)exception).Failure);
+            Console.WriteLine("GET /missing -> " + exception.GetType().Name + " " + exception.GetFailure());
         }
         server.Stop();
     }

@@ -29,18 +29,18 @@ namespace MemberPortal.Tests.App
             LogIn();
             Do("menu home", "tap drawer_events");
             var now = DateTime.Now;
-            Assert.Equal($"{now:yyyy.MM}|{Rows}", Month);
+            Assert.Equal($"{now:MMMM yyyy}", Month);
             Do("tap events_next_month");
-            Assert.StartsWith($"{now.AddMonths(1):yyyy.MM}|", Month);
+            Assert.Equal($"{now.AddMonths(1):MMMM yyyy}", Month);
             Do("tap events_prev_month");
-            Assert.StartsWith($"{now:yyyy.MM}|", Month);
+            Assert.Equal($"{now:MMMM yyyy}", Month);
 
             Do("tap EventsViewSelectedMonthView");
             var all = MonthCounts;
             Assert.Equal(24, all.Count);
             Assert.Contains($"\"January {now.Year + 1} ({all[12]})\"", Screen);
             Do("tap EventsViewDialogFilterListView 12");
-            Assert.Equal($"{now.Year + 1}.01|{all[12]}", Month);
+            Assert.Equal($"January {now.Year + 1}", Month);
             Assert.Equal(all[12], Rows);
 
             var filters = Do("menu action_eventsview_filter");

@@ -7,14 +7,15 @@ namespace Elnono.PellaNia.Framework.Mvvm
 
     /// <summary>
     /// A command for asynchronous work, which runs only while it can execute; its failures go where
-    /// Invoker.InvokeSafe sends them.
+    /// Invoker.InvokeSafe sends them. The number of parallel runs that some callers pass is taken and
+    /// not used: runs are not counted.
     /// </summary>
     public class InvokerCommandAsync : ICommand
     {
         private readonly Func<object, Task> _execute;
         private readonly Func<object, bool> _canExecute;
 
-        public InvokerCommandAsync(Func<Task> execute, Func<bool> canExecute = null)
+        public InvokerCommandAsync(Func<Task> execute, Func<bool> canExecute = null, int maxParallelExecutions = 1)
             : this(p => execute(), canExecute == null ? null : p => canExecute())
         {
         }
@@ -54,7 +55,7 @@ namespace Elnono.PellaNia.Framework.Mvvm
     /// </summary>
     public class InvokerCommandAsync<T> : InvokerCommandAsync
     {
-        public InvokerCommandAsync(Func<T, Task> execute, Func<T, bool> canExecute = null)
+        public InvokerCommandAsync(Func<T, Task> execute, Func<T, bool> canExecute = null, int maxParallelExecutions = 1)
             : base(p => execute((T)p), canExecute == null ? null : p => canExecute((T)p))
         {
         }

@@ -9,6 +9,7 @@ using Cirrious.MvvmCross.Binding.BindingContext;
 using Cirrious.MvvmCross.Binding.Droid.BindingContext;
 using Cirrious.MvvmCross.Binding.Droid.Views;
 using Elnono.PellaNia.Framework.Droid.Mvvm;
+using Elnono.MemberPortal.Core.Models;
 using Elnono.MemberPortal.Core.ViewModels;
 using MemberPortal.Droid.V2.Activities;
 
@@ -73,6 +74,11 @@ namespace MemberPortal.Droid.V2.Views
                 {
                     _dialogFilterMonths.Dismiss();
                 }
+            }, true);
+
+            _set.BindTrigger(vm => vm.SelectedMonth, (string selectedMonth) =>
+            {
+                _selectMonthTextView.Text = DateFormatter.EventMonthToUserString(selectedMonth);
             }, true);
 
             _set.Apply();
