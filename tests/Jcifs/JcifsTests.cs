@@ -72,9 +72,9 @@ namespace MemberPortal.Tests.Jcifs
         [Fact]
         public void JavaExceptionReachesTheCaller()
         {
-            var reader = new NdrBuffer(new byte[2], 0);
-            var error = Assert.Throws<Java.Lang.Throwable>(() => reader.Dec_ndr_long());
-            Assert.Contains("java.lang.ArrayIndexOutOfBoundsException", error.Message);
+            var reader = new NdrBuffer(new byte[] { 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 1, 0 }, 0);
+            var error = Assert.Throws<NdrException>(() => reader.Dec_ndr_string());
+            Assert.Contains(NdrException.InvalidConformance, error.Message);
         }
     }
 }

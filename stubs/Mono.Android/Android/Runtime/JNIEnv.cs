@@ -1,8 +1,9 @@
 // Stand-in for Xamarin.Android's Android.Runtime.JNIEnv: on first use starts Debian's OpenJDK in this process
 // (libjvm.so, with the jcifs jar of libjcifs-java on the class path), attaches each calling thread, and calls
-// the JVM through the JNI function table. A pending Java exception is cleared and thrown as Java.Lang.Throwable
-// (Java.IO.IOException for IOException subtypes). Plain Android objects never touch it, so they need no JVM.
+// the JVM through the JNI function table. A pending Java exception is cleared and thrown as the Java.Lang.Throwable
+// subtype registered for its Java class or nearest registered superclass. Plain Android objects never touch it, so they need no JVM.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -34,8 +35,8 @@ namespace Android.Runtime
         static readonly object startLock = new object();
         static IntPtr javaVM;
         [ThreadStatic] static IntPtr env;
-        static IntPtr ioExceptionClass;
         static IntPtr classClass;
+        static Dictionary<string, Type> throwableTypes;
 
         /// <summary>The calling thread's JNIEnv*: starts the JVM on first use and attaches the thread to it.</summary>
         static IntPtr Env
@@ -109,9 +110,28 @@ namespace Android.Runtime
                 return;
             IntPtr throwable = ((delegate* unmanaged<IntPtr, IntPtr>)Fn(e, 15))(e);
             ((delegate* unmanaged<IntPtr, void>)Fn(e, 17))(e);
-            if (IsInstanceOf(throwable, FindClass("java/io/IOException", ref ioExceptionClass)))
-                throw new Java.IO.IOException(throwable, JniHandleOwnership.TransferLocalRef);
-            throw new Java.Lang.Throwable(throwable, JniHandleOwnership.TransferLocalRef);
+            throw (Exception)Activator.CreateInstance(ThrowableType(e, throwable), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { throwable, JniHandleOwnership.TransferLocalRef }, null);
+        }
+
+        /// <summary>The wrapper type whose [Register] names the throwable's Java class, or else its nearest superclass
+        /// (at worst java.lang.Throwable), among the Java.Lang.Throwable subtypes of the assemblies loaded at the first exception.</summary>
+        static Type ThrowableType(IntPtr e, IntPtr throwable)
+        {
+            throwableTypes ??= AppDomain.CurrentDomain.GetAssemblies()
+                .Where(a => !a.IsDynamic && (a == typeof(JNIEnv).Assembly || a.GetReferencedAssemblies().Any(r => r.Name == typeof(JNIEnv).Assembly.GetName().Name)))
+                .SelectMany(a => a.GetTypes())
+                .Where(t => typeof(Java.Lang.Throwable).IsAssignableFrom(t) && !t.IsAbstract && t.GetCustomAttribute<RegisterAttribute>(false) != null)
+                .ToDictionary(t => t.GetCustomAttribute<RegisterAttribute>(false).Name.Replace('/', '.'));
+            IntPtr cls = GetObjectClass(throwable);
+            Type type;
+            while (!throwableTypes.TryGetValue(GetClassName(cls), out type))
+            {
+                IntPtr super = ((delegate* unmanaged<IntPtr, IntPtr, IntPtr>)Fn(e, 10))(e, cls);
+                DeleteLocalRef(cls);
+                cls = super;
+            }
+            DeleteLocalRef(cls);
+            return type;
         }
 
         /// <summary>A global reference for a wrapper: TransferLocalRef also deletes the local reference it was given.</summary>
@@ -196,14 +216,16 @@ namespace Android.Runtime
             IntPtr cls = GetObjectClass(jobject);
             try
             {
-                IntPtr getName = GetMethodID(FindClass("java/lang/Class", ref classClass), "getName", "()Ljava/lang/String;");
-                return GetString(CallObjectMethod(cls, getName), JniHandleOwnership.TransferLocalRef);
+                return GetClassName(cls);
             }
             finally
             {
                 DeleteLocalRef(cls);
             }
         }
+
+        static string GetClassName(IntPtr cls)
+            => GetString(CallObjectMethod(cls, GetMethodID(FindClass("java/lang/Class", ref classClass), "getName", "()Ljava/lang/String;")), JniHandleOwnership.TransferLocalRef);
 
         // Object creation: allocate, then run the constructor (as Xamarin's bindings do)
 
