@@ -1,9 +1,11 @@
 // Stand-in for the phone the app runs on: launches the app's launcher activity on the Android stand-in, acts on the
 // screen as a user would (one command a line), lets the UI thread and the app's pending work finish after each
-// command, and prints the screen as text. Commands:
-//   tap <id> | tap <listId> <row> | type <id> <text> | ime <id> | check <id> on|off | menu <itemId|home>
-//   search <text> | submit | link <webViewId> <url> | js <webViewId> <method> <arg> | dialog positive|negative
-//   back | pause | resume | push <key=value>... | notification <n> | videoerror <videoViewId> | screen
+// command, and prints the screen as text, followed by the analytics events the app logged during the command.
+// Commands:
+//   tap <id> | tap <listId> <row> | touch <id> | type <id> <text> | ime <id> | check <id> on|off
+//   menu <itemId|home> | search <text> | submit | link <webViewId> <url> | js <webViewId> <method> <arg>
+//   dialog positive|negative | back | pause | resume | push <key=value>... | notification <n>
+//   videoerror <videoViewId> | weberror <webViewId> <error> | screen
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -17,6 +19,7 @@ using Android.Views;
 using Android.Views.InputMethods;
 using Android.Webkit;
 using Android.Widget;
+using Firebase.Analytics;
 
 namespace AndroidHost
 {
@@ -52,10 +55,11 @@ namespace AndroidHost
                 });
             }
             _launched = true;
+            var logged = FirebaseAnalytics.Events.Count;
             var launcher = typeof(MemberPortal.Droid.V2.Setup).Assembly.GetTypes()
                 .First(t => t.GetCustomAttributes(typeof(ActivityAttribute), false).Cast<ActivityAttribute>().Any(a => a.MainLauncher));
             OnUiThread(() => Application.Context.StartActivity(new Android.Content.Intent(Application.Context, launcher)));
-            return Settle();
+            return Settle(logged);
         }
 
         /// <summary>
@@ -65,6 +69,7 @@ namespace AndroidHost
         {
             var words = command.Trim().Split(' ');
             var rest = words.Length > 2 ? string.Join(" ", words.Skip(2)) : "";
+            var logged = FirebaseAnalytics.Events.Count;
             switch (words[0])
             {
                 case "tap":
@@ -72,6 +77,15 @@ namespace AndroidHost
                         OnUiThread(() => Find<ListView>(words[1]).PerformItemClick(int.Parse(words[2])));
                     else
                         OnUiThread(() => Find<View>(words[1]).PerformClick());
+                    break;
+                case "touch":
+                    // A quick tap: down, then up at the same point.
+                    OnUiThread(() =>
+                    {
+                        var view = Find<View>(words[1]);
+                        view.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, 100, 100, 0));
+                        view.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Up, 100, 100, 0));
+                    });
                     break;
                 case "type":
                     OnUiThread(() =>
@@ -127,12 +141,15 @@ namespace AndroidHost
                 case "videoerror":
                     OnUiThread(() => Find<VideoView>(words[1]).SimulateError());
                     break;
+                case "weberror":
+                    OnUiThread(() => Find<WebView>(words[1]).SimulateError(Enum.Parse<ClientError>(words[2])));
+                    break;
                 case "screen":
                     break;
                 default:
                     return "unknown command: " + command;
             }
-            return Settle();
+            return Settle(logged);
         }
 
         /// <summary>
@@ -169,15 +186,25 @@ namespace AndroidHost
             Application.SynchronizationContext.Send(_ => action(), null);
         }
 
-        private static string Settle()
+        /// <summary>
+        /// The screen once the app's work is done, and the analytics events logged after the first <paramref name="logged"/>.
+        /// </summary>
+        private static string Settle(int logged)
         {
-            // Work still queued for the thread pool may post to the UI thread: the screen settles when none is left.
+            // The looper is idle once the UI thread has been quiet and no HTTP request of the app has been in flight
+            // (the HTTP stand-in counts them) for the quiet period; work still queued for the thread pool may post to
+            // the UI thread: the screen settles when none is left.
             var deadline = DateTime.UtcNow + MaxWait;
             while (Looper.MainLooper.WaitForIdle(QuietPeriod, MaxWait) && System.Threading.ThreadPool.PendingWorkItemCount > 0 && DateTime.UtcNow < deadline)
             {
             }
             string screen = null;
             OnUiThread(() => screen = Screen());
+            foreach (var logEvent in FirebaseAnalytics.Events.Skip(logged))
+            {
+                var parameters = logEvent.Value.KeySet().Select(k => " " + k + "=" + logEvent.Value.GetString(k));
+                screen += "-- analytics: " + logEvent.Key + string.Concat(parameters) + Environment.NewLine;
+            }
             return screen;
         }
 

@@ -1,6 +1,7 @@
 // Plain stand-in for the GCM client component (namespace Gcm, as the app imports it): registration makes up
 // a local id from the sender ids and hands it to the app's service; the device delivers pushes through
-// GcmClient.DeliverMessage. Nothing reaches a network.
+// GcmClient.DeliverMessage, which reach the app only while it is registered. The registration lives as long as the
+// device's process, so it outlives an app restart, as on a phone. Nothing reaches a network.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -89,9 +90,17 @@ namespace Gcm
             GetService().HandleUnRegistered(context, registrationId);
         }
 
-        /// <summary>A push message arrives: its extras reach the service's OnMessage in a RECEIVE intent, with the application context, as GCM delivers them.</summary>
+        /// <summary>
+        /// A push message arrives while the app is registered: its extras reach the service's OnMessage in a RECEIVE
+        /// intent, with the application context, as GCM delivers them.
+        /// </summary>
         public static void DeliverMessage(Context context, IDictionary<string, string> extras)
         {
+            if (_registrationId == null)
+            {
+                return;
+            }
+
             var intent = new Intent(ReceiveAction);
             foreach (var extra in extras)
             {

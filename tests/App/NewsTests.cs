@@ -37,10 +37,15 @@ namespace MemberPortal.Tests.App
             Assert.Contains("TextView \"http://127.0.0.1:", Do("js NewsDetailsWebView ShowUrl fileadmin/img/sommerfest.jpg"));
             Assert.Contains("sommerfest.jpg\"", Screen);
             Assert.Contains("NewsDetailsWebView WebView", Do("back"));
+            Do("js NewsDetailsWebView ShowUrl fileadmin/img/sommerfest.jpg");
+            Assert.DoesNotContain("NewsDetailsWebViewPager", Do("touch NewsDetailsWebViewPager"));
 
             Assert.Contains("browserWebView WebView url=https://www.example.org/page", Do("link NewsDetailsWebView https://www.example.org/page"));
             Assert.Contains("-- intent: android.intent.action.VIEW https://www.example.org/page", Do("tap browser_refresh", "tap browser_open"));
             Assert.StartsWith("== NewsDetailsView", Do("tap browser_back"));
+            Do("link NewsDetailsWebView https://www.example.org/file");
+            Assert.Contains("-- intent: android.intent.action.VIEW https://www.example.org/file", Do("weberror browserWebView UnsupportedScheme"));
+            Assert.StartsWith("== NewsDetailsView", Do("weberror browserWebView Unknown"));
             Assert.Contains("video_details_title TextView \"Rueckblick Sommerfest\"", Do("link NewsDetailsWebView https://portal.example/video?hdn_ovd=2002"));
         }
     }

@@ -30,6 +30,20 @@ namespace MemberPortal.Tests.App
         }
 
         [Fact]
+        public void ScreensAndReadMessagesAreLoggedUntilAnalyticsIsSwitchedOff()
+        {
+            LogInAndCloseNotice();
+            Do("tap action_done_intro");
+            Assert.Contains("-- analytics: seite_aufgerufen seite_title=News", Do("menu home", "tap drawer_news"));
+            Assert.Contains("-- analytics: news_gelesen news_title=Sommerfest angekuendigt", Do("tap list 1"));
+
+            Do("back", "back");
+            OpenSettings();
+            Do("tap settings_analytics", "back");
+            Assert.DoesNotContain("-- analytics", Do("menu home", "tap drawer_news") + Do("tap list 1"));
+        }
+
+        [Fact]
         public void ThePinOfferedAfterLoginIsSavedWhenSecureAndConfirmedAndLogsInAfterARestart()
         {
             Assert.Contains("action_cancel_intro TextView \"Set PIN\"", LogInAndCloseNotice());
@@ -87,6 +101,7 @@ namespace MemberPortal.Tests.App
             Assert.NotEmpty(NotificationHub.Registrations);
             Do("tap settings_notifications", "tap settings_analytics", "tap settings_biometric");
             Assert.True(SpinWait.SpinUntil(() => NotificationHub.Registrations.Count == 0, 20000));
+            Assert.DoesNotContain("-- notification", Do("push title=Neu msg=Neue_News type=news"));
 
             Restart();
             DoUntil("login_username", "screen");

@@ -1,3 +1,4 @@
+using Android.App;
 using Android.Content;
 using Cirrious.CrossCore;
 using Cirrious.MvvmCross.ViewModels;
@@ -10,6 +11,7 @@ namespace MemberPortal.Droid.V2.Services
     /// <summary>
     /// Receives the tap on a push notification and opens the screen for its type.
     /// </summary>
+    [BroadcastReceiver]
     public class NotificationReceiver : BroadcastReceiver
     {
         public override void OnReceive(Context context, Intent intent)

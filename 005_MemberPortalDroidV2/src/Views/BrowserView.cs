@@ -11,7 +11,8 @@ namespace MemberPortal.Droid.V2.Views
 {
     /// <summary>
     /// The in-app browser: shows the view model's Uri in a web view and reports the page loads
-    /// back to it; its back and refresh commands act on the web view.
+    /// back to it, a failed one as content the web view cannot show (an unsupported scheme) or
+    /// not; its back and refresh commands act on the web view.
     /// </summary>
     [Activity]
     public class BrowserView : MemberPortalActivity
@@ -27,6 +28,7 @@ namespace MemberPortal.Droid.V2.Views
             var client = new CustomWebViewClient(this);
             client.PageStarted += (s, e) => viewModel.ContentLoadingStartingAsync(new Uri((string)s));
             client.PageFinished += (s, e) => viewModel.ContentLoadingCompletedAsync();
+            client.ReceivedError += (s, e) => viewModel.ContentLoadingFailedAsync((ClientError)s == ClientError.UnsupportedScheme);
             webView.SetWebViewClient(client);
 
             // Back leaves the browser once there is no earlier page.

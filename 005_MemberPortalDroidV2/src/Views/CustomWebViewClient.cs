@@ -25,6 +25,7 @@ namespace MemberPortal.Droid.V2.Views
 
         public event System.EventHandler PageFinished;
         public event System.EventHandler PageStarted;
+        public event System.EventHandler ReceivedError;
 
         public override void OnPageFinished(WebView view, string url)
         {
@@ -93,6 +94,7 @@ namespace MemberPortal.Droid.V2.Views
         {
             Hudaf.Logger.LogError("CustomWebViewClient => OnReceivedError: ErrorCode= {0},Description={1}, FainlingUrl={2}",
                 errorCode, description, failingUrl);
+            ReceivedError?.Invoke(errorCode, System.EventArgs.Empty);
             base.OnReceivedError(view, errorCode, description, failingUrl);
         }
 

@@ -1,6 +1,6 @@
 // Stand-in for Xamarin.Android's Android.App notifications: NotificationManager keeps the posted notifications
 // (the device lists them and taps one with NotificationManager.Tap); a broadcast PendingIntent, when sent, creates
-// the BroadcastReceiver its intent names and calls OnReceive on the UI thread.
+// the BroadcastReceiver its intent names and calls OnReceive on the UI thread, if the app declares that receiver.
 namespace Android.App
 {
     using System;
@@ -152,10 +152,17 @@ namespace Android.App
             }
         }
 
-        /// <summary>Delivers the broadcast: the named receiver's OnReceive runs on the UI thread.</summary>
+        /// <summary>
+        /// Delivers the broadcast: the named receiver's OnReceive runs on the UI thread. As on a phone, a receiver that
+        /// the app does not declare ([BroadcastReceiver]) gets nothing.
+        /// </summary>
         public void Send()
         {
             var intent = Intent;
+            if (!intent.ComponentType.IsDefined(typeof(BroadcastReceiverAttribute), false))
+            {
+                return;
+            }
             Looper.MainLooper.Post(() =>
             {
                 var receiver = (BroadcastReceiver)Activator.CreateInstance(intent.ComponentType, true);

@@ -1,7 +1,7 @@
 // Stand-in for Xamarin.Android's Android.Webkit: a WebView keeps its URL or the HTML it was given, its settings,
 // its WebViewClient, its JavaScript interfaces and the URLs it loaded (for GoBack). Loading reports page start and finish to the client on the UI
-// thread; nothing is fetched or rendered. The device taps a link with SimulateLinkTap and plays the page calling
-// a JavaScript interface with CallJavascriptInterface.
+// thread; nothing is fetched or rendered. The device taps a link with SimulateLinkTap, plays the page calling
+// a JavaScript interface with CallJavascriptInterface and makes the current load fail with SimulateError.
 namespace Android.Webkit
 {
     using System;
@@ -99,6 +99,12 @@ namespace Android.Webkit
             {
                 LoadUrl(url);
             }
+        }
+
+        /// <summary>For the device (UI thread): loading the current URL fails with this error.</summary>
+        public void SimulateError(ClientError error)
+        {
+            _client?.OnReceivedError(this, error, error.ToString(), Url);
         }
 
         /// <summary>
@@ -234,7 +240,8 @@ namespace Android.Webkit
 
     public enum ClientError
     {
-        Unknown = -1
+        Unknown = -1,
+        UnsupportedScheme = -10
     }
 
     public static class MimeTypeMap
