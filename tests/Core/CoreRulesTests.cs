@@ -107,6 +107,26 @@ namespace MemberPortal.Tests.Core
         }
 
         [Fact]
+        public async Task AnAsyncCommandRunsNoMoreThanItsParallelRunsAtOnce()
+        {
+            var run = new TaskCompletionSource<bool>();
+            var calls = 0;
+            var single = new InvokerCommandAsync(() => { calls++; return run.Task; });
+            var unlimited = new InvokerCommandAsync(() => run.Task, null, int.MaxValue);
+
+            var first = single.ExecuteAsync();
+            var unlimitedRun = unlimited.ExecuteAsync();
+            Assert.False(single.CanExecute(null));
+            await single.ExecuteAsync();
+            Assert.Equal(1, calls);
+            Assert.True(unlimited.CanExecute(null));
+
+            run.SetResult(true);
+            await Task.WhenAll(first, unlimitedRun);
+            Assert.True(single.CanExecute(null));
+        }
+
+        [Fact]
         public async Task AuthenticationFailureWipesThePinAndSaysSo()
         {
             var pins = Mvx.Resolve<IPinService>();
