@@ -147,6 +147,7 @@ namespace MemberPortal.Tests.Framework
                 CultureInfo.CurrentUICulture = culture;
             }
             Assert.Equal("no_such_text", provider.GetString(new ResourceKey { Droid = "no_such_text" }));
+            Assert.Equal("Domain_NoSuchText", provider.GetString(new ResourceKey { Droid = "Domain_NoSuchText" }, 1));
         }
 
         [Fact]

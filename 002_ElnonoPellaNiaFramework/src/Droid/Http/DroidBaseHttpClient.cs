@@ -90,7 +90,7 @@ namespace Elnono.PellaNia.Framework.Droid.Http
             // The token starts counting here, so the time limit covers setup and the request
             // invoker as well as the network wait. When it fires, the registration below aborts
             // the request.
-            var cancellationTokenSource = new CancellationTokenSource(this.Timeout);
+            using var cancellationTokenSource = new CancellationTokenSource(this.Timeout);
             var token = cancellationTokenSource.Token;
 
             try
@@ -124,8 +124,7 @@ namespace Elnono.PellaNia.Framework.Droid.Http
                     catch (Exception exception)
                     {
                         // The conversion always throws, so nothing after this line runs. The
-                        // thrown exception then reaches this method's outer catch and is passed
-                        // through the conversion a second time.
+                        // thrown exception passes the outer catch unchanged.
                         this.TryConvertExceptionAndThrow(exception);
                     }
                 }
@@ -143,6 +142,11 @@ namespace Elnono.PellaNia.Framework.Droid.Http
                         return await this.ParseResponseAsync<TResponse>(httpResponse);
                     }
                 }
+            }
+            catch (AppException)
+            {
+                // Already converted: forward it unchanged
+                throw;
             }
             catch (Exception exception)
             {
@@ -188,7 +192,7 @@ namespace Elnono.PellaNia.Framework.Droid.Http
         protected virtual async Task TryDeleteAsync(Uri uri, IHttpRequestInvoker requestInvoker = null)
         {
             HttpWebRequest webRequest = null;
-            var cancellationTokenSource = new CancellationTokenSource(this.Timeout);
+            using var cancellationTokenSource = new CancellationTokenSource(this.Timeout);
             var token = cancellationTokenSource.Token;
 
             try
@@ -225,6 +229,11 @@ namespace Elnono.PellaNia.Framework.Droid.Http
                     // block closes the response straight away.
                     using (await webRequest.GetResponseAsync()) { }
                 }
+            }
+            catch (AppException)
+            {
+                // Already converted: forward it unchanged
+                throw;
             }
             catch (Exception exception)
             {
@@ -322,7 +331,7 @@ namespace Elnono.PellaNia.Framework.Droid.Http
         {
             // POST is sent once, with no retry wrapper, unlike GET and DELETE.
             HttpWebRequest webRequest = null;
-            var cancellationTokenSource = new CancellationTokenSource(this.Timeout);
+            using var cancellationTokenSource = new CancellationTokenSource(this.Timeout);
             var token = cancellationTokenSource.Token;
 
             try
@@ -372,6 +381,11 @@ namespace Elnono.PellaNia.Framework.Droid.Http
                         return await this.ParseResponseAsync<TResponse>(httpResponse);
                     }
                 }
+            }
+            catch (AppException)
+            {
+                // Already converted: forward it unchanged
+                throw;
             }
             catch (Exception exception)
             {

@@ -41,7 +41,8 @@ namespace Elnono.PellaNia.Framework.Droid.Providers
                 // ResourceKey from .resx and key contains key-information?
                 if (key.Droid.StartsWith("Domain_") || key.Droid.StartsWith("CoreErrorMessages/"))
                 {
-                    return GetResxString(StringResNamespace, key.Droid);
+                    // A key with no entry, or no .resx class, gives the key's Droid text.
+                    return GetResxString(StringResNamespace, key.Droid) ?? key.Droid;
                 }
 
                 // GetIdentifier returns 0 when the package has no string resource with this name.
