@@ -73,6 +73,43 @@ namespace MemberPortal.Tests.Core
         }
 
         [Fact]
+        public async Task EqualTextsGetDifferentCipherTextsAndTextsWrittenWithoutAnIvStillDecrypt()
+        {
+            var key = new byte[32];
+            key[0] = 7;
+            var keys = Fake<IKeyProtector>.Create();
+            keys.Answers["LoadKeyAsync"] = a => Task.FromResult(key);
+            var protector = new DataProtector(keys.Object);
+            var aes = System.Security.Cryptography.Aes.Create();
+            aes.Key = key;
+            var written = Convert.ToBase64String(aes.EncryptCbc(System.Text.Encoding.UTF8.GetBytes("demo"), new byte[16]));
+
+            var first = await protector.EncryptAsync("demo");
+
+            Assert.NotEqual(first, await protector.EncryptAsync("demo"));
+            Assert.Equal("demo", await protector.DecryptAsync(first));
+            Assert.Equal("demo", await protector.DecryptAsync(written));
+        }
+
+        [Fact]
+        public async Task FirstEncryptionsAtOnceShareOneKeyAndAKeyThatCannotBeSavedFailsTheEncryption()
+        {
+            byte[] stored = null;
+            var keys = Fake<IKeyProtector>.Create();
+            keys.Answers["SaveKeyAsync"] = a => { stored = (byte[])a[0]; return Task.CompletedTask; };
+            keys.Answers["LoadKeyAsync"] = a => { var read = stored; return Task.Delay(50).ContinueWith(t => read); };
+            var protector = new DataProtector(keys.Object);
+
+            var ciphers = await Task.WhenAll(protector.EncryptAsync("eins"), protector.EncryptAsync("zwei"));
+
+            Assert.Equal("eins", await protector.DecryptAsync(ciphers[0]));
+            Assert.Equal("zwei", await protector.DecryptAsync(ciphers[1]));
+            stored = null;
+            keys.Answers["SaveKeyAsync"] = a => throw new System.IO.IOException("disk full");
+            await Assert.ThrowsAsync<System.IO.IOException>(() => protector.EncryptAsync("drei"));
+        }
+
+        [Fact]
         public void PinServiceGivesCredentialsForTheRightPinAndWipesThemAfterThreeWrongOnes()
         {
             var pins = Mvx.Resolve<IPinService>();

@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
 using PCLCrypto;
 
@@ -8,6 +9,7 @@ namespace Elnono.MemberPortal.Core.Services
     public class DataProtector : IDataProtector
     {
         private readonly IKeyProtector _keyProtector;
+        private readonly SemaphoreSlim _keySemaphore = new SemaphoreSlim(1);
 
         public DataProtector(IKeyProtector keyProtector)
         {
@@ -16,6 +18,10 @@ namespace Elnono.MemberPortal.Core.Services
 
         public async Task<string> EncryptAsync(string plainText)
         {
+            // One encryption at a time loads or creates the key, so two first encryptions share the
+            // one key that is saved. Not resumed on the caller's context, since callers may block
+            // on the result.
+            await _keySemaphore.WaitAsync().ConfigureAwait(false);
             try
             {
                 var algorithm = GetCryptoAlgorithm();
@@ -29,15 +35,20 @@ namespace Elnono.MemberPortal.Core.Services
                 }
                 var symetricKey = algorithm.CreateSymmetricKey(key);
                 var inputBytes = WinRTCrypto.CryptographicBuffer.ConvertStringToBinary(plainText, Encoding.UTF8);
-                // A null IV is passed to AES-CBC, so equal plain texts under the same key produce
-                // equal cipher texts.
-                return Convert.ToBase64String(WinRTCrypto.CryptographicEngine.Encrypt(symetricKey, inputBytes, null));
+                // Each call uses a random IV, written in Base64 before a colon and the cipher text,
+                // so equal plain texts under the same key produce different cipher texts.
+                var iv = WinRTCrypto.CryptographicBuffer.GenerateRandom((uint) algorithm.BlockLength);
+                return Convert.ToBase64String(iv) + ":" + Convert.ToBase64String(WinRTCrypto.CryptographicEngine.Encrypt(symetricKey, inputBytes, iv));
             }
             catch (Exception)
             {
-                // Any failure, including a key that cannot be loaded or saved, returns an empty
-                // string instead of throwing.
-                return "";
+                // Any failure, including a key that cannot be loaded or saved, reaches the caller,
+                // so no empty cipher text is stored in place of the value.
+                throw;
+            }
+            finally
+            {
+                _keySemaphore.Release();
             }
         }
 
@@ -60,13 +71,16 @@ namespace Elnono.MemberPortal.Core.Services
                 // Unlike encryption, no key is generated here; a missing key throws and ends in
                 // the empty result below.
                 var symetricKey = algorithm.CreateSymmetricKey(key);
-                var cipherBytes = Convert.FromBase64String(encryptedBase64Text);
+                // Text written without an IV before a colon was encrypted with a null IV.
+                var parts = encryptedBase64Text.Split(':');
+                var iv = parts.Length > 1 ? Convert.FromBase64String(parts[0]) : null;
+                var cipherBytes = Convert.FromBase64String(parts[parts.Length - 1]);
                 // Check the cipher text length
                 // NOTE: AES requires the length of the cipher text to be a multiple of 16
                 if (cipherBytes.Length%algorithm.BlockLength != 0)
                     throw new Exception("Message buffer length must be multiple of block length.");
 
-                var decyrptedBytes = WinRTCrypto.CryptographicEngine.Decrypt(symetricKey, cipherBytes, null);
+                var decyrptedBytes = WinRTCrypto.CryptographicEngine.Decrypt(symetricKey, cipherBytes, iv);
                 return WinRTCrypto.CryptographicBuffer.ConvertBinaryToString(Encoding.UTF8, decyrptedBytes);
             }
             catch (Exception)
