@@ -67,6 +67,19 @@ namespace MemberPortal.Tests.Core
         }
 
         [Fact]
+        public async Task StartWithNoEventsShowsNoCategoryAndItsEventCommandsOpenNothing()
+        {
+            var start = _host.Load<StartViewModel>();
+            await start.Started;
+
+            Assert.Equal(EventCategory.None, start.LatestEventCategory);
+            await start.OpenLatestEvent1Command.ExecuteAsync();
+            await start.OpenLatestEvent2Command.ExecuteAsync();
+            Assert.Empty(_host.Shown);
+            Assert.DoesNotContain(_host.Dialogs.CallsTo("ShowAsync"), c => Equals(c[0], new Elnono.PellaNia.Framework.Core.ErrorHandling.UnhandledException().UserMessage));
+        }
+
+        [Fact]
         public async Task DetailLinksOpenTheBrowserWithTheUri()
         {
             var details = _host.Load<NewsDetailsViewModel>(new Dictionary<string, string> { { "Title", "Sommerfest" } });

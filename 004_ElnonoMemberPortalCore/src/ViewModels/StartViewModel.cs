@@ -79,10 +79,10 @@ namespace Elnono.MemberPortal.Core.ViewModels
 
 		public EventCategory LatestEventCategory
 		{
-			// Throws when LatestEvents is null or empty, e.g. before InitializeAsync has set it or
+			// None while LatestEvents is null or empty, e.g. before InitializeAsync has set it or
 			// when no events were found; it is raised together with LatestEvents, so bindings read
 			// it right after every assignment.
-			get { return LatestEvents[0].Category; }
+			get { return LatestEvents?.FirstOrDefault()?.Category ?? EventCategory.None; }
 		}
 
 
@@ -111,10 +111,10 @@ namespace Elnono.MemberPortal.Core.ViewModels
 			SearchMemberCommand = new InvokerCommandAsync(SearchMemberAsync, () => !string.IsNullOrWhiteSpace(SearchMemberTerm) && SearchMemberTerm.Trim().Length > 2 && Status == ViewModelStatus.Success);
 			OpenLatestNewsCommand = new InvokerCommandAsync(OpenLatestNewsAsync, () => LatestNews != null && Status == ViewModelStatus.Success);
 			OpenLatestEventCommand = new InvokerCommandAsync<Event>(OpenLatestEventAsync);
-			// Index 0 and 1 are not checked, and these two commands have no can-execute condition;
-			// the list may hold only zero or one events.
-			OpenLatestEvent1Command = new InvokerCommandAsync(async () => await OpenLatestEventAsync(LatestEvents[0]));
-			OpenLatestEvent2Command = new InvokerCommandAsync(async () => await OpenLatestEventAsync(LatestEvents[1]));
+			// These two commands have no can-execute condition; the list may be null or hold only
+			// zero or one events, and a missing event opens nothing.
+			OpenLatestEvent1Command = new InvokerCommandAsync(async () => await OpenLatestEventAsync(LatestEvents?.ElementAtOrDefault(0)));
+			OpenLatestEvent2Command = new InvokerCommandAsync(async () => await OpenLatestEventAsync(LatestEvents?.ElementAtOrDefault(1)));
 		}
 
 		#endregion
