@@ -195,6 +195,18 @@ namespace MemberPortal.Tests.Core
         }
 
         [Fact]
+        public async Task AMemberEventOrEventSearchTheServerAnswersWithNothingGivesNull()
+        {
+            _host.Platform.Answers["get_ServiceUrl"] = a => "http://127.0.0.1:5080";
+            var http = Fake<IHttpClient>.Create();
+            var service = new DataService(http.Object, _host.Platform.Object, Fake<IMvxFileStore>.Create().Object, Mvx.Resolve<IMvxMessenger>(), Fake<IDataProtector>.Create().Object);
+
+            Assert.Null(await service.GetMemberAsync("m99"));
+            Assert.Null(await service.GetEventAsync(99));
+            Assert.Null(await service.SearchEventsAsync("2024.03"));
+        }
+
+        [Fact]
         public void EventCategoriesReadAsNamesAndNoneAsAll()
         {
             Assert.Equal(Elnono.MemberPortal.Core.Resources.CoreResources.Enum_EventCategory_Unknown, EventCategory.None.ToTranslatedString(true));

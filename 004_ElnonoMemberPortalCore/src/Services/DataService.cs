@@ -234,7 +234,10 @@ namespace Elnono.MemberPortal.Core.Services
 			}
 
 			var member = await _httpClient.GetAsync<Member>(CreateApiUri("GetMember", new Dictionary<string, string> { { "Mid", mid } }));
-			member.Image = _plattformService.ServiceUrl + "/images/" + member.Image;
+			if (member != null)
+			{
+				member.Image = _plattformService.ServiceUrl + "/images/" + member.Image;
+			}
 			return member;
 		}
 
@@ -420,6 +423,11 @@ namespace Elnono.MemberPortal.Core.Services
 
 				_lastEventSearchResult = await _httpClient.GetAsync<EventSearchResult>(uri);
 
+				if (_lastEventSearchResult == null)
+				{
+					return null;
+				}
+
 				foreach (var e in _lastEventSearchResult.Events)
 				{
 					EditEventDescription(e);
@@ -474,7 +482,10 @@ namespace Elnono.MemberPortal.Core.Services
 
 			var @event = await _httpClient.GetAsync<Event>(uri);
 
-			EditEventDescription(@event);
+			if (@event != null)
+			{
+				EditEventDescription(@event);
+			}
 
 			return @event;
 		}
