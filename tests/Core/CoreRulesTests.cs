@@ -207,6 +207,17 @@ namespace MemberPortal.Tests.Core
         }
 
         [Fact]
+        public async Task VideoDetailsOfAResultWithoutAVideoListShowNoVideoAndNoError()
+        {
+            _host.Data.Answers["SearchVideosAsync"] = a => Task.FromResult(new VideoSearchResult());
+            var details = _host.Load<VideoDetailsViewModel>(new Dictionary<string, string> { { "Id", "2002" } });
+            await details.Started;
+
+            Assert.Null(details.Video);
+            Assert.Empty(_host.Dialogs.CallsTo("ShowAsync"));
+        }
+
+        [Fact]
         public void EventCategoriesReadAsNamesAndNoneAsAll()
         {
             Assert.Equal(Elnono.MemberPortal.Core.Resources.CoreResources.Enum_EventCategory_Unknown, EventCategory.None.ToTranslatedString(true));

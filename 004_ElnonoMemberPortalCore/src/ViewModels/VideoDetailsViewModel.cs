@@ -49,8 +49,8 @@ namespace Elnono.MemberPortal.Core.ViewModels
         }
 
         /// <summary>
-        /// Without an "Id" entry, no match or an empty result, Video stays null and nothing is
-        /// marked read.
+        /// Without an "Id" entry, no match or an empty result or video list, Video stays null and
+        /// nothing is marked read.
         /// </summary>
         protected override async Task InitializeAsync(IMvxBundle parameters)
         {
@@ -60,7 +60,7 @@ namespace Elnono.MemberPortal.Core.ViewModels
             if (parameters.Data.TryGetValue("Id", out id))
             {
                 var result = await DataService.SearchVideosAsync();
-                if (result != null && result.Videos.Any())
+                if (result != null && result.Videos != null && result.Videos.Any())
                 {
                     // Ordinal, case-sensitive match between the stored id and the bundle value.
                     Video = result.Videos.FirstOrDefault(n => string.Equals(n.Id, id));
