@@ -93,7 +93,7 @@ namespace Elnono.MemberPortal.Core.Models
 
         private static bool ContainsOnlyNumbers(string pin)
         {
-            const string strRegex = @"^[0-9]+$";
+            const string strRegex = @"^[0-9]+\z";
             var regex = new Regex(strRegex);
 
             var result = regex.Match(pin);

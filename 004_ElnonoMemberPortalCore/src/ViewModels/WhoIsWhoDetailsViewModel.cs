@@ -226,7 +226,7 @@ namespace Elnono.MemberPortal.Core.ViewModels
 			{
 				if (index == 1)
 				{
-					display = string.Format("{0} - {1}{2}", firm, loc[1].Trim(), Environment.NewLine);
+					display = string.Format("{0} - {1}{2}", firm, loc[1].Trim(), loc.Length > 2 ? Environment.NewLine : string.Empty);
 				}
 				else if (index == (loc.Length - 1))
 				{
