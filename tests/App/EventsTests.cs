@@ -8,6 +8,7 @@ using Elnono.MemberPortal.Contracts.DataTransferObjects;
 using Elnono.MemberPortal.Core.Services;
 using Elnono.PellaNia.Framework.Core.Http;
 using MemberPortal.Tests.Core;
+using Elnono.MemberPortal.Shared;
 using Xunit;
 
 namespace MemberPortal.Tests.App
@@ -86,6 +87,15 @@ namespace MemberPortal.Tests.App
             Assert.Equal(3, result.Month);
             Assert.Same(result, await data.SearchEventsAsync("2031.01", true));
             Assert.Single(http.CallsTo("GetAsync"));
+        }
+
+        [Fact]
+        public void AnEventWithoutADescriptionStillGetsItsPage()
+        {
+            var html = HtmlGenerator.GetEventDetailsHtml(new Event { Title = "Ohne Text", Start = DateTime.Now, End = DateTime.Now });
+
+            Assert.Contains("Ohne Text", html);
+            Assert.DoesNotContain("{EventDescription}", html);
         }
     }
 }

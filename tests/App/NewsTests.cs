@@ -1,5 +1,8 @@
 using System.Text.RegularExpressions;
 using Android.Webkit;
+using System.Collections.Generic;
+using Elnono.MemberPortal.Contracts.DataTransferObjects;
+using Elnono.MemberPortal.Shared;
 using Xunit;
 
 namespace MemberPortal.Tests.App
@@ -47,6 +50,15 @@ namespace MemberPortal.Tests.App
             Assert.Contains("-- intent: android.intent.action.VIEW https://www.example.org/file", Do("weberror browserWebView UnsupportedScheme"));
             Assert.StartsWith("== NewsDetailsView", Do("weberror browserWebView Unknown"));
             Assert.Contains("video_details_title TextView \"Rueckblick Sommerfest\"", Do("link NewsDetailsWebView https://portal.example/video?hdn_ovd=2002"));
+        }
+
+        [Fact]
+        public void AMessageWithoutADescriptionStillGetsItsPage()
+        {
+            var html = HtmlGenerator.GetNewsDetailsHtml(new NewsMessage { Title = "Ohne Text", Images = new List<string>() });
+
+            Assert.Contains("Ohne Text", html);
+            Assert.DoesNotContain("{NEWSTEXT}", html);
         }
     }
 }

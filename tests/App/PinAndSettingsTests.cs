@@ -125,5 +125,18 @@ namespace MemberPortal.Tests.App
             Hudaf.Settings.Save("AutoLogoutDate", DateTime.Now.AddMinutes(-60).ToFileTimeUtc().ToString());
             Assert.StartsWith("== LoginView", DoUntil("== LoginView", "resume"));
         }
+
+        [Fact]
+        public void APinSavedWithAnOlderKeyPairStillLogsInAfterARestart()
+        {
+            LogInAndCloseNotice();
+            Do("tap action_cancel_intro");
+            SetPin("1357");
+            // A phone updated from before Android 6: its key pair and saved key are there, the newer pair's flag is not.
+            Android.App.Application.Context.GetSharedPreferences("pin.dat", Android.Content.FileCreationMode.Private).Edit().Remove("ApiLevel23Certificate").Commit();
+
+            Restart();
+            Assert.StartsWith("== StartView", DoUntil("== StartView", "type edit1 1357", "tap button_done"));
+        }
     }
 }

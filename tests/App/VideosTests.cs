@@ -50,5 +50,12 @@ namespace MemberPortal.Tests.App
             Assert.DoesNotContain("[playing]", Screen);
             Assert.Contains("-- dialog:  | Video konnte nicht geladen werden", Screen);
         }
+
+        [Fact]
+        public void TheDetailsShowTheSpinnerOnlyWhileTheVideoStarts()
+        {
+            Assert.DoesNotContain("video_progress_bar", Do("tap list 1"));
+            Assert.DoesNotContain("video_progress_bar", Do("tap video_details_fullscreen", "back"));
+        }
     }
 }

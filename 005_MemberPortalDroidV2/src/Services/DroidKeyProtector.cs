@@ -137,10 +137,10 @@ namespace MemberPortal.Droid.V2.Services
 
         private void InitializeCertificateSinceApi23()
         {
-            // On API 23 and later, the existing pair is reused only if both the preferences flag
-            // and the keystore entry are present; otherwise a new pair is generated under the same
-            // alias.
-            if (HasApiLevel23Certificate() && GetPrivateKey() != null)
+            // On API 23 and later, the existing pair is reused if the keystore entry is present and
+            // either the preferences flag is set or a saved key was encrypted with it (a pair made
+            // before an update to API 23); otherwise a new pair is generated under the same alias.
+            if ((HasApiLevel23Certificate() || _secretPreferences.GetString(SettingsKey, null) != null) && GetPrivateKey() != null)
                 return;
 
             // re-create always if does not exist

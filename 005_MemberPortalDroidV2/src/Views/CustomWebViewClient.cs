@@ -100,8 +100,8 @@ namespace MemberPortal.Droid.V2.Views
 
         public override void OnReceivedHttpAuthRequest(WebView view, HttpAuthHandler handler, string host, string realm)
         {
-            var isMyServiceUrl = _plattformService.ServiceUrl.Contains(host);
-            var isGf = host.Contains("portal.example") || host.Contains("proxy.example");
+            var isMyServiceUrl = host == new System.Uri(_plattformService.ServiceUrl).Host;
+            var isGf = host == "portal.example" || host == "proxy.example";
 
             if (!string.IsNullOrEmpty(host) && (isMyServiceUrl || isGf))
             {

@@ -47,8 +47,8 @@ namespace MemberPortal.Droid.V2.Views
             _currentVideoViewModel = ViewModel as VideoDetailsViewModel;
 
             var set = this.CreateBindingSet<VideoDetailsView, VideoDetailsViewModel>();
-            // The trailing false keeps the trigger from firing with the initial value, so nothing
-            // starts or stops until IsFullscreenVideo actually changes.
+            // The trigger runs with the initial value, then, with the trailing false, only when
+            // IsFullscreenVideo actually changes.
             set.BindTrigger(vm => vm.IsFullscreenVideo, PlayFullScreenVideo, false);
             set.Apply();
         }
@@ -72,8 +72,9 @@ namespace MemberPortal.Droid.V2.Views
                 _videoStreamView.StopStream();
             }
 
-            // Shown on both paths; OnPrepared hides it once the player is ready.
-            _videoProgressBar.Visibility = ViewStates.Visible;
+            // Shown while the stream starts, until OnPrepared hides it; a stopped stream is never
+            // prepared, so leaving hides it.
+            _videoProgressBar.Visibility = playVideo ? ViewStates.Visible : ViewStates.Gone;
         }
 
         /// <summary>

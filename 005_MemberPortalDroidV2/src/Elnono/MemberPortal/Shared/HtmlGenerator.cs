@@ -38,7 +38,7 @@ namespace Elnono.MemberPortal.Shared
 
             // Encoding comes before newlines become break tags; in the other order the inserted
             // tags would be escaped into visible text.
-            var eventDescription = HtmlText(eventObj.Description).Replace(Environment.NewLine, "</br></br>");
+            var eventDescription = HtmlText(eventObj.Description)?.Replace(Environment.NewLine, "</br></br>");
             toReturn = toReturn.Replace("{EventDescription}", eventDescription);
 
             toReturn = toReturn.Replace("{EventDay}", eventObj.Start.ToString("dd"));
@@ -182,7 +182,7 @@ namespace Elnono.MemberPortal.Shared
         {
             string rawHtml = GetRawNewsDetailsHtml();
 
-            var text = HtmlText(news.Description).Replace(Environment.NewLine, "</br></br>");
+            var text = HtmlText(news.Description)?.Replace(Environment.NewLine, "</br></br>");
 
             StringBuilder imageSb = new StringBuilder();
             foreach (var image in news.Images)
