@@ -163,8 +163,8 @@ namespace MemberPortal.Droid.V2.Services
         private static Exception CreateExceptionFromResponse(IHttpResponse response)
         {
             // A 401 or 407 is returned as an exception, and a 403, 404, 409, 500 or 504 is thrown
-            // directly. Any other code, including success codes and other errors, yields null, so
-            // the body is parsed.
+            // directly. Any other error code fails the request; other codes yield null, so the
+            // body is parsed.
             switch (response.StatusLine.StatusCode)
             {
                 case 407:
@@ -181,7 +181,7 @@ namespace MemberPortal.Droid.V2.Services
                 case 409:
                     throw new CommunicationException(CommunicationFailure.HeaderMissing);
                 default:
-                    return null;
+                    return response.StatusLine.StatusCode >= 400 ? new CommunicationException(CommunicationFailure.RestClientRequestFailed) : null;
             }
         }
     }

@@ -147,10 +147,12 @@ namespace MemberPortal.Droid.V2.Views
             if (_dialogFilterCategory != null)
             {
                 _dialogFilterCategory.CancelEvent -= DialogFilter_OnCancel;
+                _dialogFilterCategory.Dismiss();
             }
             if (_dialogFilterMonths != null)
             {
                 _dialogFilterMonths.CancelEvent -= DialogFilter_OnCancel;
+                _dialogFilterMonths.Dismiss();
             }
             if (_dialogFilterCategoryLw != null)
             {

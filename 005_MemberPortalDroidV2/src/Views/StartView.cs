@@ -54,6 +54,7 @@ namespace MemberPortal.Droid.V2.Views
             DrawerLayout drawerLayout = FindViewById<DrawerLayout>(Resource.Id.drawer_layout);
 
             _drawerToggle = new ActionBarDrawerToggle(this, drawerLayout, Resource.String.OpenDrawer, Resource.String.CloseDrawer);
+            drawerLayout.SetDrawerListener(_drawerToggle);
             _drawerToggle.SyncState();
         }
 

@@ -60,8 +60,8 @@ namespace MemberPortal.Droid.V2.Views
             }
 
             var set = this.CreateBindingSet<VideosView, VideosViewModel>();
-            // false skips the initial value; playback reacts only to later changes of
-            // IsFullscreenVideo.
+            // The trigger runs with the initial value; with false, playback then reacts only to
+            // changes of IsFullscreenVideo.
             set.BindTrigger(vm => vm.IsFullscreenVideo, PlayFullScreenVideo, false);
             set.Apply();
         }
@@ -85,8 +85,9 @@ namespace MemberPortal.Droid.V2.Views
                 _videoStreamView.StopStream();
             }
 
-            // Visible on both paths until OnPrepared hides it.
-            _videoProgressBar.Visibility = ViewStates.Visible;
+            // Visible while the stream starts, until OnPrepared hides it; a stopped stream is never
+            // prepared, so leaving hides it.
+            _videoProgressBar.Visibility = isFullScreen ? ViewStates.Visible : ViewStates.Gone;
         }
 
         /// <summary>

@@ -18,5 +18,14 @@ namespace Android.Support.V4.Widget
 
         /// <summary>For the device: whether the drawer (the children after the first) shows.</summary>
         public bool DrawerOpen { get; set; }
+
+        /// <summary>Nothing slides, so the listener is never called.</summary>
+        public void SetDrawerListener(IDrawerListener listener)
+        {
+        }
+
+        public interface IDrawerListener : Android.Runtime.IJavaObject
+        {
+        }
     }
 }

@@ -43,7 +43,7 @@ namespace Android.Support.V7.App
         }
     }
 
-    public class ActionBarDrawerToggle : Java.Lang.Object
+    public class ActionBarDrawerToggle : Java.Lang.Object, DrawerLayout.IDrawerListener
     {
         private readonly DrawerLayout _drawerLayout;
 
