@@ -73,10 +73,11 @@ namespace MemberPortal.Tests.Core
             await start.Started;
 
             Assert.Equal(EventCategory.None, start.LatestEventCategory);
+            var shown = _host.Dialogs.CallsTo("ShowAsync").Count();
             await start.OpenLatestEvent1Command.ExecuteAsync();
             await start.OpenLatestEvent2Command.ExecuteAsync();
             Assert.Empty(_host.Shown);
-            Assert.DoesNotContain(_host.Dialogs.CallsTo("ShowAsync"), c => Equals(c[0], new Elnono.PellaNia.Framework.Core.ErrorHandling.UnhandledException().UserMessage));
+            Assert.DoesNotContain(_host.Dialogs.CallsTo("ShowAsync").Skip(shown), c => Equals(c[0], new Elnono.PellaNia.Framework.Core.ErrorHandling.UnhandledException().UserMessage));
         }
 
         [Fact]

@@ -101,7 +101,7 @@ namespace MemberPortal.Droid.V2.Views
         public override void OnReceivedHttpAuthRequest(WebView view, HttpAuthHandler handler, string host, string realm)
         {
             var isMyServiceUrl = host == new System.Uri(_plattformService.ServiceUrl).Host;
-            var isGf = host == "portal.example" || host == "proxy.example";
+            var isGf = new[] { "portal.example", "proxy.example" }.Any(name => host == name || host.EndsWith("." + name));
 
             if (!string.IsNullOrEmpty(host) && (isMyServiceUrl || isGf))
             {
