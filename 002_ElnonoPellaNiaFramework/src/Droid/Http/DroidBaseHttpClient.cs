@@ -10,6 +10,7 @@ namespace Elnono.PellaNia.Framework.Droid.Http
 {
     using System;
     using System.Net;
+    using System.Runtime.ExceptionServices;
     using System.Security.Cryptography.X509Certificates;
     using System.Threading;
     using System.Threading.Tasks;
@@ -124,7 +125,8 @@ namespace Elnono.PellaNia.Framework.Droid.Http
                     catch (Exception exception)
                     {
                         // The conversion always throws, so nothing after this line runs. The
-                        // thrown exception passes the outer catch unchanged.
+                        // thrown exception then reaches this method's outer catch, whose
+                        // conversion passes it on unchanged.
                         this.TryConvertExceptionAndThrow(exception);
                     }
                 }
@@ -142,11 +144,6 @@ namespace Elnono.PellaNia.Framework.Droid.Http
                         return await this.ParseResponseAsync<TResponse>(httpResponse);
                     }
                 }
-            }
-            catch (AppException)
-            {
-                // Already converted: forward it unchanged
-                throw;
             }
             catch (Exception exception)
             {
@@ -230,11 +227,6 @@ namespace Elnono.PellaNia.Framework.Droid.Http
                     using (await webRequest.GetResponseAsync()) { }
                 }
             }
-            catch (AppException)
-            {
-                // Already converted: forward it unchanged
-                throw;
-            }
             catch (Exception exception)
             {
                 throw this.TryConvertExceptionAndThrow(exception);
@@ -253,7 +245,13 @@ namespace Elnono.PellaNia.Framework.Droid.Http
         {
             // Every path throws. Cancellation maps to Timeout, network statuses map to
             // NoConnectionFound, and known HTTP status codes map to specific authentication,
-            // configuration or communication failures. Everything else becomes Unknown.
+            // configuration or communication failures. Everything else becomes Unknown, except an
+            // AppException, which is already converted and is thrown again unchanged.
+            if (exception is AppException)
+            {
+                ExceptionDispatchInfo.Capture(exception).Throw();
+            }
+
             Hudaf.Logger.LogError(exception, "DroidBaseHttpClient: TryConvertExceptionAndThrow");
 
             if (exception is TaskCanceledException)
@@ -381,11 +379,6 @@ namespace Elnono.PellaNia.Framework.Droid.Http
                         return await this.ParseResponseAsync<TResponse>(httpResponse);
                     }
                 }
-            }
-            catch (AppException)
-            {
-                // Already converted: forward it unchanged
-                throw;
             }
             catch (Exception exception)
             {
