@@ -1,4 +1,4 @@
-// Tests of 003_Jcifs against the real jcifs jar (libjcifs-java), in a JVM that Mono.Android's JNIEnv stand-in
+// Tests of Jcifs against the real jcifs jar (libjcifs-java), in a JVM that Mono.Android's JNIEnv stand-in
 // starts in this process.
 using System.Linq;
 using Jcifs.Dcerpc;

@@ -1,5 +1,5 @@
 // Stand-in for Xamarin.Android's Java.Lang.Object and Java.Lang.String: a plain base class; Object.Jni.cs adds the
-// Handle to a Java peer, which only bound Java types (003_Jcifs) have - plain Android objects never reach a JVM.
+// Handle to a Java peer, which only bound Java types (Jcifs) have - plain Android objects never reach a JVM.
 namespace Java.Lang
 {
     using Android.Runtime;

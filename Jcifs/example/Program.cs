@@ -1,4 +1,4 @@
-// Example of 003_Jcifs: encodes NDR values and structures with the real jcifs (in a JVM started in this process),
+// Example of Jcifs: encodes NDR values and structures with the real jcifs (in a JVM started in this process),
 // prints the bytes, and decodes them back.
 using System;
 using System.Linq;
