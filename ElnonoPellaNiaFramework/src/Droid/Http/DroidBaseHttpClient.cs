@@ -56,7 +56,7 @@ namespace Elnono.PellaNia.Framework.Droid.Http
         /// </summary>
         protected virtual HttpWebRequest CreateHttpWebRequest(Uri uri)
         {
-            return (HttpWebRequest)HttpWebRequest.CreateHttp(uri);
+            return HttpWebRequest.CreateHttp(uri);
         }
 
         /// <inheritdoc/>
