@@ -26,7 +26,7 @@ namespace Elnono.PellaNia.Framework.Droid.Services
         /// <summary>
         /// Use Semaphore to prevent using of not disposable context.
         /// </summary>
-        protected readonly SemaphoreSlim Sempahore = new SemaphoreSlim(1); 
+        protected readonly SemaphoreSlim Semaphore = new SemaphoreSlim(1); 
         public override async Task ShowAsync(string message)
         {
             // The activity is resolved on every call, so the dialog attaches to the activity that
@@ -86,7 +86,7 @@ namespace Elnono.PellaNia.Framework.Droid.Services
             // The semaphore has a single slot, so concurrent calls create and show their dialogs
             // one after another. Show returns without waiting for the user, so the slot is held
             // only while the dialog is being displayed.
-            await this.Sempahore.WaitAsync();
+            await this.Semaphore.WaitAsync();
             try
             {
                 dialog.Create();
@@ -100,7 +100,7 @@ namespace Elnono.PellaNia.Framework.Droid.Services
             {
                 // Released in finally so that a failed Show never leaves later dialogs waiting
                 // forever.
-                this.Sempahore.Release();
+                this.Semaphore.Release();
             }
         }
     }
