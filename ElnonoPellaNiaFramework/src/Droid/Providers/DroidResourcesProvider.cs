@@ -84,11 +84,11 @@ namespace Elnono.PellaNia.Framework.Droid.Providers
 
             // ResourceManager(Type) takes its base name and assembly from the type. GetString
             // without a culture argument uses the thread's current UI culture.
-            var resouces = new ResourceManager(resxType);
+            var resources = new ResourceManager(resxType);
             // Example: "CoreErrorMessages/Certificate_NotFound" becomes "Certificate_NotFound",
             // while "Domain_Yes" passes through unchanged.
             var neededKeyDroid = key.Replace("CoreErrorMessages/", "");
-            return resouces.GetString(neededKeyDroid);
+            return resources.GetString(neededKeyDroid);
         }
 
         private static string GetCulturePrefix()
