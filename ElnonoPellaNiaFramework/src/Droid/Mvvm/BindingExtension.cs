@@ -10,15 +10,15 @@ namespace Elnono.PellaNia.Framework.Droid.Mvvm
         /// Binds the trigger's Value to the source property, so the action runs when the bound
         /// value arrives. The property's type is the action's, so callers need not name it.
         /// </summary>
-        public static BindingTrigger<T3> BindTrigger<T1, T2, T3>(
-            this MvxFluentBindingDescriptionSet<T1, T2> set, 
-            Expression<Func<T2, T3>> sourceProperty,
-            Action<T3> action,
+        public static BindingTrigger<TValue> BindTrigger<TOwningTarget, TSource, TValue>(
+            this MvxFluentBindingDescriptionSet<TOwningTarget, TSource> set, 
+            Expression<Func<TSource, TValue>> sourceProperty,
+            Action<TValue> action,
             bool triggerAlways = false)
-            where T1 : class, IMvxBindingContextOwner
+            where TOwningTarget : class, IMvxBindingContextOwner
         {
-            BindingTrigger<T3> bindingTrigger = new BindingTrigger<T3>(action, triggerAlways);
-            set.Bind(bindingTrigger).For(t => t.Value).To(Expression.Lambda<Func<T2, object>>(Expression.Convert(sourceProperty.Body, typeof(object)), sourceProperty.Parameters));
+            BindingTrigger<TValue> bindingTrigger = new BindingTrigger<TValue>(action, triggerAlways);
+            set.Bind(bindingTrigger).For(t => t.Value).To(Expression.Lambda<Func<TSource, object>>(Expression.Convert(sourceProperty.Body, typeof(object)), sourceProperty.Parameters));
             return bindingTrigger;
         }
     }
