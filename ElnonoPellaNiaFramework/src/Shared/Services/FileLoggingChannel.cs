@@ -24,7 +24,7 @@ namespace Elnono.PellaNia.Framework.Shared.Services
 
 		const string LogName = "Default";
 		const int LogMaxDayAge = 2;
-		readonly string _tempDirectoryPath = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
+		readonly string _logDirectoryPath = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
 		private readonly Queue<Func<string>> _queue = new Queue<Func<string>>();
 
 		public FileLoggingChannel(string name)
@@ -128,7 +128,7 @@ namespace Elnono.PellaNia.Framework.Shared.Services
 		{
 			try
 			{
-				var storageFiles = Directory.GetFiles(_tempDirectoryPath);
+				var storageFiles = Directory.GetFiles(_logDirectoryPath);
 
 				var logFileRegex = GetLogFileRegex();
 
@@ -168,7 +168,7 @@ namespace Elnono.PellaNia.Framework.Shared.Services
 			await RemoveOldLogfiles();
 
 			Filename = CreateFilename();
-			var path = Path.Combine(_tempDirectoryPath, Filename);
+			var path = Path.Combine(_logDirectoryPath, Filename);
 
 			var file = new StorageFile(path);
 
