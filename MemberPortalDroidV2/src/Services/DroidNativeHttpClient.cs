@@ -66,7 +66,7 @@ namespace MemberPortal.Droid.V2.Services
             {
                 // ExecuteRequest blocks, so it runs on a worker thread and the caller only awaits
                 // the result.
-                var result = await Task.Run(() =>
+                return await Task.Run(() =>
                 {
                     try
                     {
@@ -86,8 +86,6 @@ namespace MemberPortal.Droid.V2.Services
                        throw;
                     }
                 });
-
-                return result;
             }
             catch (AppException)
             {
@@ -120,16 +118,16 @@ namespace MemberPortal.Droid.V2.Services
         protected TResponse ParseResponse<TResponse>(IHttpResponse response)
         {
             // The response stream and readers are disposed once deserialization finishes or fails.
-            using (Stream Stream = response.Entity.Content)
+            using (Stream stream = response.Entity.Content)
             {
-                using (StreamReader Reader = new StreamReader(Stream))
-                using (JsonReader Parser = new JsonTextReader(Reader))
+                using (StreamReader reader = new StreamReader(stream))
+                using (JsonReader parser = new JsonTextReader(reader))
                 {
-                    var Logger = new MemoryTraceWriter();
-                    var Serializer = new JsonSerializer { TraceWriter = Logger };
+                    var traceWriter = new MemoryTraceWriter();
+                    var serializer = new JsonSerializer { TraceWriter = traceWriter };
                     try
                     {
-                        return Serializer.Deserialize<TResponse>(Parser);
+                        return serializer.Deserialize<TResponse>(parser);
                     }
                     catch (Exception)
                     {
@@ -144,20 +142,20 @@ namespace MemberPortal.Droid.V2.Services
 
         public static string GetDomain(string s)
         {
-            var Position = s.IndexOf(@"\", StringComparison.InvariantCulture);
-            if (Position <= -1)
+            var position = s.IndexOf(@"\", StringComparison.InvariantCulture);
+            if (position <= -1)
                 return null;
 
-            return s.Substring(0, Position);
+            return s.Substring(0, position);
         }
 
         public static string GetUsername(string s)
         {
-            var Position = s.IndexOf(@"\", StringComparison.InvariantCulture);
-            if (Position <= -1)
+            var position = s.IndexOf(@"\", StringComparison.InvariantCulture);
+            if (position <= -1)
                 return s;
 
-            return s.Substring((Position + 1), s.Length - Position - 1);
+            return s.Substring((position + 1), s.Length - position - 1);
         }
 
         private static Exception CreateExceptionFromResponse(IHttpResponse response)
