@@ -49,8 +49,8 @@ namespace MemberPortal.Droid.V2.Services
         {
             // Semicolons in the address become plus signs, so "Main St 1;Town" becomes
             // "geo:?q=Main St 1+Town".
-            var addressCorrectinon = address.Replace(';', '+');
-            var formatedUrl = "geo:?q=" + addressCorrectinon;
+            var correctedAddress = address.Replace(';', '+');
+            var formatedUrl = "geo:?q=" + correctedAddress;
             var intent = new Intent(Intent.ActionView, Uri.Parse(formatedUrl));
             StartActivity(intent);
 
@@ -99,13 +99,13 @@ namespace MemberPortal.Droid.V2.Services
         {
             // Missing entries come back as empty strings and are passed to DecryptAsync unchanged,
             // so the result for an unsaved key depends on the protector.
-            var cred1 = _preferences.GetString(key + "_1", string.Empty);
-            var cred2 = _preferences.GetString(key + "_2", string.Empty);
+            var encryptedUsername = _preferences.GetString(key + "_1", string.Empty);
+            var encryptedPassword = _preferences.GetString(key + "_2", string.Empty);
 
             return new WebCredentials
             {
-                Username = _dataProtector.DecryptAsync(cred1).Result,
-                Password = _dataProtector.DecryptAsync(cred2).Result
+                Username = _dataProtector.DecryptAsync(encryptedUsername).Result,
+                Password = _dataProtector.DecryptAsync(encryptedPassword).Result
             };
         }
 
