@@ -23,7 +23,7 @@ namespace MemberPortal.Droid.V2.Views
     {
         private WebView _webView;
         private BindableViewPager _pagerView;
-        private DateTime _moveTime1;
+        private DateTime _moveStartTime;
         private TouchPoint _movePoint;
         private CustomWebViewClient _client;
 
@@ -98,14 +98,14 @@ namespace MemberPortal.Droid.V2.Views
             {
                 case MotionEventActions.Down:
                     {
-                        _moveTime1 = System.DateTime.Now;
+                        _moveStartTime = System.DateTime.Now;
                         _movePoint = new TouchPoint(touchEventArgs.Event.RawX, touchEventArgs.Event.RawY);
                     }
                     break;
                 case MotionEventActions.Up:
                     {
                         var point = new TouchPoint(touchEventArgs.Event.RawX, touchEventArgs.Event.RawY);
-                        if ((DateTime.Now - _moveTime1).TotalMilliseconds < 200 && _movePoint != null &&
+                        if ((DateTime.Now - _moveStartTime).TotalMilliseconds < 200 && _movePoint != null &&
                             Math.Abs(_movePoint.GetDistanceFrom(point)) < 50)
                         {
                             SetPagerViewVisible(false);
@@ -157,9 +157,9 @@ namespace MemberPortal.Droid.V2.Views
         [JavascriptInterface]
         public void ShowUrl(string url)
         {
-            var actvity = Cirrious.CrossCore.Mvx.Resolve<IMvxAndroidCurrentTopActivity>().Activity
+            var activity = Cirrious.CrossCore.Mvx.Resolve<IMvxAndroidCurrentTopActivity>().Activity
                 as NewsDetailsView;
-            actvity?.RunOnUiThread(() => { actvity.SetPagerViewVisible(true);});
+            activity?.RunOnUiThread(() => { activity.SetPagerViewVisible(true);});
 
             
         }
