@@ -46,7 +46,7 @@ namespace MemberPortal.Droid.V2.Views
 
             if (_viewModel == null) return;
 
-            InitalizeDialogFilter();
+            InitializeDialogFilter();
 
             _set.Bind(_dialogFilterCategory.FindViewById<TextView>(Resource.Id.EventsViewDialogFilterCancel)).For("Click").To(vm => vm.ShowFilterSelectionCommand);
             _set.Bind(_dialogFilterMonths.FindViewById<TextView>(Resource.Id.EventsViewDialogFilterCancel)).For("Click").To(vm => vm.ShowMonthSelectionCommand);
@@ -84,7 +84,7 @@ namespace MemberPortal.Droid.V2.Views
             _set.Apply();
         }
 
-        private void InitalizeDialogFilter()
+        private void InitializeDialogFilter()
         {
             _dialogFilterCategory = new Dialog(this, Resource.Style.EventsViewDialogFilter);
             _dialogFilterCategory.SetContentView(Resource.Layout.EventsViewDialogFilter);

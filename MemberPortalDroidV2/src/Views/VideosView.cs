@@ -133,7 +133,7 @@ namespace MemberPortal.Droid.V2.Views
     public class VideosViewAdapter : MvxAdapter
     {
         private readonly ICommand _fullscreenCommand;
-        FrameLayout _ImageContainer;
+        FrameLayout _imageContainer;
 
         public VideosViewAdapter(Context context, IMvxAndroidBindingContext bindingContext, ICommand fullscreenCommand)
             : base(context, bindingContext)
@@ -148,11 +148,11 @@ namespace MemberPortal.Droid.V2.Views
             if (ItemsSource != null && ItemsSource.ElementAt(0) == dataContext)
             {
                 View v = base.GetBindableView(convertView, dataContext, Resource.Layout.VideosViewFirstItem);
-                _ImageContainer = v.FindViewById<FrameLayout>(Resource.Id.image_container);
+                _imageContainer = v.FindViewById<FrameLayout>(Resource.Id.image_container);
                 // A recycled container already has the handler, so it is removed before it is
                 // added; only the latest container is kept for unsubscribing in Dispose.
-                _ImageContainer.Click -= ImageContainerOnClick;
-                _ImageContainer.Click += ImageContainerOnClick;
+                _imageContainer.Click -= ImageContainerOnClick;
+                _imageContainer.Click += ImageContainerOnClick;
                 return v;
             }
 
@@ -169,9 +169,9 @@ namespace MemberPortal.Droid.V2.Views
 
         protected override void Dispose(bool disposing)
         {
-            if (_ImageContainer != null)
+            if (_imageContainer != null)
             {
-                _ImageContainer.Click -= ImageContainerOnClick;
+                _imageContainer.Click -= ImageContainerOnClick;
             }
 
             base.Dispose(disposing);

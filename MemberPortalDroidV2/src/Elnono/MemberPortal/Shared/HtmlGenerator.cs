@@ -225,7 +225,7 @@ namespace Elnono.MemberPortal.Shared
 
             // Both the template and the script resource must exist, since a null stream makes its
             // StreamReader throw.
-            Stream JssorStream =  entryHtmlassembly.GetManifestResourceStream("Elnono.MemberPortal.Core.Assets.NewsDetails.jssor.slider.min.js");
+            Stream jssorStream =  entryHtmlassembly.GetManifestResourceStream("Elnono.MemberPortal.Core.Assets.NewsDetails.jssor.slider.min.js");
             Stream cssStream = null;
 
             Hudaf.Logger.LogInformation("GetRawNewsDetailsHtml Android.css");
@@ -239,7 +239,7 @@ namespace Elnono.MemberPortal.Shared
             }
 
             string jssorString;
-            using (var jssorReader = new System.IO.StreamReader(JssorStream))
+            using (var jssorReader = new System.IO.StreamReader(jssorStream))
             {
                 jssorString = jssorReader.ReadToEnd();
             }
