@@ -29,7 +29,7 @@ namespace MemberPortal.Droid.V2.Views
             MvxListView mvxListView = FindViewById<MvxListView>(Resource.Id.list);
             if (mvxListView != null)
             {
-                mvxListView.Adapter = new WhoIsWhoViewAdapter(this, (IMvxAndroidBindingContext)BindingContext);
+                mvxListView.Adapter = new WhoIsWhoViewFragmentAdapter(this, (IMvxAndroidBindingContext)BindingContext);
             }
         }
 
@@ -96,9 +96,9 @@ namespace MemberPortal.Droid.V2.Views
         }
     }
 
-    public class WhoIsWhoViewAdapter : MvxAdapter
+    public class WhoIsWhoViewFragmentAdapter : MvxAdapter
     {
-        public WhoIsWhoViewAdapter(Context context, IMvxAndroidBindingContext bindingContext)
+        public WhoIsWhoViewFragmentAdapter(Context context, IMvxAndroidBindingContext bindingContext)
             : base(context, bindingContext)
         {
         }
