@@ -3,8 +3,7 @@
  * held in the Android keystore under a fixed alias. The constructor makes sure the pair exists
  * before anything is saved or loaded. It uses the KeyGenParameterSpec path on API 23 and later and
  * KeyPairGeneratorSpec before that. SaveKeyAsync encrypts with the certificate's public key and
- * stores Base64 text, and LoadKeyAsync decodes it and decrypts with the private key. On API 23 and
- * later the bytes are converted from Unicode to UTF-8 before saving and back after loading.
+ * stores Base64 text, and LoadKeyAsync decodes it and decrypts with the private key.
  */
 using System.Collections.Generic;
 using System.Text;
