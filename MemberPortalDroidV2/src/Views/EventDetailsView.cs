@@ -31,7 +31,7 @@ namespace MemberPortal.Droid.V2.Views
             webView.Settings.UseWideViewPort = true;
             webView.ClearCache(false);
             webView.SetWebViewClient(new CustomWebViewClient(this));
-            if ((int)Android.OS.Build.VERSION.SdkInt > 18)
+            if (Android.OS.Build.VERSION.SdkInt > Android.OS.BuildVersionCodes.JellyBeanMr2)
             {
                 webView.Settings.TextZoom = 150;
                 webView.SetInitialScale(1);

@@ -49,7 +49,7 @@ namespace MemberPortal.Droid.V2.Views
             _webView.ClearCache(false);
 
 
-            if ((int)Android.OS.Build.VERSION.SdkInt > 18)
+            if (Android.OS.Build.VERSION.SdkInt > Android.OS.BuildVersionCodes.JellyBeanMr2)
             {
                 _webView.Settings.TextZoom = 150;
             }

@@ -57,6 +57,7 @@ namespace Android.OS
 
     public enum BuildVersionCodes
     {
+        JellyBeanMr2 = 18,
         M = 23,
         UpsideDownCake = 34
     }

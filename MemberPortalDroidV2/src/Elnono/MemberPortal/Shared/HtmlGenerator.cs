@@ -148,7 +148,7 @@ namespace Elnono.MemberPortal.Shared
             // Match the build version with the corresponding manifest version code available at:
             // https://developer.android.com/reference/android/os/Build.VERSION_CODES.html
 
-            if ((int)Android.OS.Build.VERSION.SdkInt > 18)
+            if (Android.OS.Build.VERSION.SdkInt > Android.OS.BuildVersionCodes.JellyBeanMr2)
             {
                 cssStream = entryHtmlassembly.GetManifestResourceStream("Elnono.MemberPortal.Core.Assets.EventDetails.Android.Chromium.css");
             }
