@@ -2,7 +2,6 @@ namespace Elnono.PellaNia.Framework.Core
 {
     using System;
     using System.Threading.Tasks;
-    using Elnono.PellaNia.Framework.Core.Diagnostics;
 
     /// <summary>
     /// Every InvokeSafe variant reports failure as false and never rethrows. The
@@ -240,12 +239,12 @@ namespace Elnono.PellaNia.Framework.Core
             // rethrown.
             for (int i = 0; i < numberOfTries; i++)
             {
-                ((ILogger)Hudaf.Logger).LogVerbose("InvokeRepeatOnException: Try #{0}...", i+1);
+                Hudaf.Logger.LogVerbose("InvokeRepeatOnException: Try #{0}...", i+1);
                 try
                 {
 
                     await callback();
-                    ((ILogger)Hudaf.Logger).LogVerbose("InvokeRepeatOnException: Success on try #{0}!", i+1);
+                    Hudaf.Logger.LogVerbose("InvokeRepeatOnException: Success on try #{0}!", i+1);
                     break;
                 }
                 catch (Exception ex)
