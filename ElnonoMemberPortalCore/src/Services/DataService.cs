@@ -221,10 +221,10 @@ namespace Elnono.MemberPortal.Core.Services
 			{
 				if (_lastMemberSearchResult != null)
 				{
-					var idx = _lastMemberSearchResult.Members.FirstOrDefault(m => string.Equals(mid, m.Mid, StringComparison.OrdinalIgnoreCase));
-					if (idx != null)
+					var cachedMember = _lastMemberSearchResult.Members.FirstOrDefault(m => string.Equals(mid, m.Mid, StringComparison.OrdinalIgnoreCase));
+					if (cachedMember != null)
 					{
-						return idx;
+						return cachedMember;
 					}
 				}
 			}
@@ -466,10 +466,10 @@ namespace Elnono.MemberPortal.Core.Services
 			{
 				if (_lastEventSearchResult != null)
 				{
-					var idx = _lastEventSearchResult.Events.FirstOrDefault(e => e.Id == id);
-					if (idx != null)
+					var cachedEvent = _lastEventSearchResult.Events.FirstOrDefault(e => e.Id == id);
+					if (cachedEvent != null)
 					{
-						return idx;
+						return cachedEvent;
 					}
 				}
 			}
@@ -546,8 +546,7 @@ namespace Elnono.MemberPortal.Core.Services
 
 			var json = await _dataProtector.DecryptAsync(data);
 			// A file holding JSON null gives an empty list, so callers never get null here.
-			var result = JsonConvert.DeserializeObject<List<string>>(json) ?? new List<string>();
-			return result;
+			return JsonConvert.DeserializeObject<List<string>>(json) ?? new List<string>();
 		}
 
 		private async Task SaveBookmarkAsync()
