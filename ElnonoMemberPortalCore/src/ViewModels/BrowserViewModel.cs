@@ -115,7 +115,6 @@ namespace Elnono.MemberPortal.Core.ViewModels
         private async Task OpenInBrowserAsync()
         {
             await _plattformService.NavigateToWebAsync(Uri.ToString());
-            return;
         }
 
         private void RaiseGoBack()

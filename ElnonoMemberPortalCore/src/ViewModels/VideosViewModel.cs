@@ -111,7 +111,7 @@ namespace Elnono.MemberPortal.Core.ViewModels
                 // Clear the cache first so the next search fetches fresh data.
                 await DataService.ClearVideosCache();
 
-                _result = _result = await DataService.SearchVideosAsync();
+                _result = await DataService.SearchVideosAsync();
 
                 // Every derived property is raised because each one is computed from _result.
                 RaisePropertyChanged(() => Videos);

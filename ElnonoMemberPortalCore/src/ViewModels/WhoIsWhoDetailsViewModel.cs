@@ -151,7 +151,7 @@ namespace Elnono.MemberPortal.Core.ViewModels
 					// only rebuild the address if it has any element
 					if (splittedAdress != null && splittedAdress.Any())
 					{
-						StringBuilder newAdress = new StringBuilder(); ;
+						StringBuilder newAdress = new StringBuilder();
 						for (int i = 0; i < splittedAdress.Count(); i++)
 						{
 							// newAdress.Append is blocked after the 3rd Element

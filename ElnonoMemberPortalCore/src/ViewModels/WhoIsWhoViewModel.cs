@@ -242,7 +242,7 @@ namespace Elnono.MemberPortal.Core.ViewModels
                                           Members = new List<Member>(),
                                           SearchTerm = SearchTerm
                                       }
-                                    : _searchResult = await DataService.SearchMembersAsync(SearchTerm, extendedResult);
+                                    : await DataService.SearchMembersAsync(SearchTerm, extendedResult);
                 UpdateSearchResult(_searchResult);
             }
             finally
