@@ -196,16 +196,16 @@ namespace Elnono.MemberPortal.Core.ViewModels
 			Title = CoreResources.View_Events_Header;
 		}
 
-		private async Task OpenEventDetailsAsync(Event arg)
+		private async Task OpenEventDetailsAsync(Event @event)
 		{
 			Hudaf.Logger.LogMethod(this, "OpenEventDetailsAsync");
-			if (arg == null) return;
+			if (@event == null) return;
 
 			// Remembered so that coming back from the details view restores this month.
 			// InitializeAsync reads it once and clears it.
 			DataService.StoredEventMonth = SelectedMonth;
 
-			await ShowViewModelAsync<EventDetailsViewModel>(new { arg.Id });
+			await ShowViewModelAsync<EventDetailsViewModel>(new { @event.Id });
 		}
 
 		protected override async Task InitializeAsync(IMvxBundle parameters)

@@ -94,12 +94,12 @@ namespace Elnono.MemberPortal.Core.ViewModels
         /// A null list clears all three properties instead of throwing; an empty list gives a null
         /// FirstMessage and an empty OtherMessages.
         /// </summary>
-        private void RefreshNewsMessages(List<NewsMessage> tmp)
+        private void RefreshNewsMessages(List<NewsMessage> newsMessages)
         {
-            FirstMessage = tmp == null? null : tmp.FirstOrDefault();
+            FirstMessage = newsMessages == null? null : newsMessages.FirstOrDefault();
             // With five items, FirstMessage is item 0 and OtherMessages holds items 1 to 4.
-            OtherMessages = tmp == null? null : tmp.Skip(1).ToList();
-            AllMessages = tmp;
+            OtherMessages = newsMessages == null? null : newsMessages.Skip(1).ToList();
+            AllMessages = newsMessages;
 
             RaisePropertyChanged(() => FirstMessage);
             RaisePropertyChanged(() => OtherMessages);

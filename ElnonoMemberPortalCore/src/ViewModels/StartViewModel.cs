@@ -150,26 +150,26 @@ namespace Elnono.MemberPortal.Core.ViewModels
 				{
 					var result = new List<Event>();
 					// The boolean argument is passed the same way to both month searches.
-					var now = await DataService.SearchEventsAsync(DateFormatter.AsEventMonth(DateTime.Now), true);
-					if (now != null && now.Events.Any())
+					var thisMonth = await DataService.SearchEventsAsync(DateFormatter.AsEventMonth(DateTime.Now), true);
+					if (thisMonth != null && thisMonth.Events.Any())
 					{
 						var today = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day);
 						// Events starting earlier today still count, because today is midnight of
 						// the current date; at most two are taken.
-						result.AddRange(now.Events.Where(e => e.Start >= today).Take(2));
+						result.AddRange(thisMonth.Events.Where(e => e.Start >= today).Take(2));
 						if (result.Count < 2)
 						{
 							// Builds the next month from the month the service returned, not from
 							// today: a result for March 2024 leads to a search for April 2024.
-							var newDate = new DateTime(now.Year, now.Month, 1);
+							var newDate = new DateTime(thisMonth.Year, thisMonth.Month, 1);
 							newDate = newDate.AddMonths(1);
-							var next = await DataService.SearchEventsAsync(DateFormatter.AsEventMonth(newDate), true);
+							var nextMonth = await DataService.SearchEventsAsync(DateFormatter.AsEventMonth(newDate), true);
 
-							if (next != null)
+							if (nextMonth != null)
 							{
 								// Fills only the missing slots: with one event this month, at most
 								// one is taken from the next.
-								result.AddRange(next.Events.Take(2 - result.Count));
+								result.AddRange(nextMonth.Events.Take(2 - result.Count));
 							}
 						}
 					}

@@ -127,9 +127,9 @@ namespace Elnono.MemberPortal.Core.ViewModels
 			// Null or empty numbers are ignored without any call.
 			if (phoneNumber == null || phoneNumber.Length <= 0) return;
 
-			string lastname = string.Format("{0} {1}", Member.FirstName, Member.LastName);
+			string displayName = string.Format("{0} {1}", Member.FirstName, Member.LastName);
 
-			await _plattformService.CallPhoneNumberAsync(phoneNumber, lastname);
+			await _plattformService.CallPhoneNumberAsync(phoneNumber, displayName);
 		}
 
 		/// <summary>
