@@ -123,7 +123,7 @@ namespace Elnono.MemberPortal.Core.Services
             }
 
             // A correct PIN restores the full attempt count.
-            RemainingAttempts = 3;
+            RemainingAttempts = ConfigDefaultRemainingAttemps;
             return storedCredentials;
         }
 
