@@ -30,7 +30,7 @@ namespace Elnono.MemberPortal.Core.Services
                 // call encrypts and decrypts with that same key.
                 if (key == null || key.Length == 0)
                 {
-                    key = WinRTCrypto.CryptographicBuffer.GenerateRandom((uint) 32);
+                    key = WinRTCrypto.CryptographicBuffer.GenerateRandom(32);
                     await _keyProtector.SaveKeyAsync(key);
                 }
                 var symetricKey = algorithm.CreateSymmetricKey(key);

@@ -35,7 +35,7 @@ namespace  Elnono.MemberPortal.Core.Services
         {
 		    var parameters = new Dictionary<string, string>()
 		    {
-		        {"seite_title", GetTrackingName<TViewModel>(viewModel) }
+		        {"seite_title", GetTrackingName(viewModel) }
 		    };
 			TrackCustomEvent("seite_aufgerufen", parameters);
         }

@@ -148,14 +148,14 @@ namespace Elnono.MemberPortal.Core.ViewModels
 			NextMonthCommand = this.CreateCommand(NextMonthAsync, () =>
 			{
 				if (AvailableMonths != null)
-					return !string.Equals(AvailableMonths.LastOrDefault<string>(), SelectedMonth);
+					return !string.Equals(AvailableMonths.LastOrDefault(), SelectedMonth);
 				return false;
 			});
 			// Disabled on the first available month, and while AvailableMonths is not yet built.
 			PrevMonthCommand = this.CreateCommand(PrevMonthAsync, () =>
 			{
 				if (AvailableMonths != null)
-					return !string.Equals(AvailableMonths.FirstOrDefault<string>(), SelectedMonth);
+					return !string.Equals(AvailableMonths.FirstOrDefault(), SelectedMonth);
 				return false;
 			});
 			SelectMonthCommand = this.CreateCommand<string>(SelectMonthAsync);
