@@ -148,14 +148,14 @@ namespace Elnono.MemberPortal.Core.ViewModels
 			NextMonthCommand = this.CreateCommand(NextMonthAsync, () =>
 			{
 				if (AvailableMonths != null)
-					return !string.Equals(AvailableMonths.LastOrDefault<string>(), SelectedMonth);
+					return !string.Equals(AvailableMonths.LastOrDefault(), SelectedMonth);
 				return false;
 			});
 			// Disabled on the first available month, and while AvailableMonths is not yet built.
 			PrevMonthCommand = this.CreateCommand(PrevMonthAsync, () =>
 			{
 				if (AvailableMonths != null)
-					return !string.Equals(AvailableMonths.FirstOrDefault<string>(), SelectedMonth);
+					return !string.Equals(AvailableMonths.FirstOrDefault(), SelectedMonth);
 				return false;
 			});
 			SelectMonthCommand = this.CreateCommand<string>(SelectMonthAsync);
@@ -196,16 +196,16 @@ namespace Elnono.MemberPortal.Core.ViewModels
 			Title = CoreResources.View_Events_Header;
 		}
 
-		private async Task OpenEventDetailsAsync(Event arg)
+		private async Task OpenEventDetailsAsync(Event @event)
 		{
 			Hudaf.Logger.LogMethod(this, "OpenEventDetailsAsync");
-			if (arg == null) return;
+			if (@event == null) return;
 
 			// Remembered so that coming back from the details view restores this month.
 			// InitializeAsync reads it once and clears it.
 			DataService.StoredEventMonth = SelectedMonth;
 
-			await ShowViewModelAsync<EventDetailsViewModel>(new { arg.Id });
+			await ShowViewModelAsync<EventDetailsViewModel>(new { @event.Id });
 		}
 
 		protected override async Task InitializeAsync(IMvxBundle parameters)
