@@ -440,35 +440,35 @@ namespace Jcifs.Dcerpc {
 		public static class InterfaceConsts {
 			// Metadata.xml XPath field reference: path="/api/package[@name='jcifs.dcerpc']/class[@name='DcerpcHandle']/interface[@name='IDcerpcConstants']/field[@name='DCERPC_CONC_MPX']"
 			[Register ("DCERPC_CONC_MPX")]
-			public const int DcerpcConcMpx = (int)16;
+			public const int DcerpcConcMpx = 16;
 
 			// Metadata.xml XPath field reference: path="/api/package[@name='jcifs.dcerpc']/class[@name='DcerpcHandle']/interface[@name='IDcerpcConstants']/field[@name='DCERPC_DID_NOT_EXECUTE']"
 			[Register ("DCERPC_DID_NOT_EXECUTE")]
-			public const int DcerpcDidNotExecute = (int)32;
+			public const int DcerpcDidNotExecute = 32;
 
 			// Metadata.xml XPath field reference: path="/api/package[@name='jcifs.dcerpc']/class[@name='DcerpcHandle']/interface[@name='IDcerpcConstants']/field[@name='DCERPC_FIRST_FRAG']"
 			[Register ("DCERPC_FIRST_FRAG")]
-			public const int DcerpcFirstFrag = (int)1;
+			public const int DcerpcFirstFrag = 1;
 
 			// Metadata.xml XPath field reference: path="/api/package[@name='jcifs.dcerpc']/class[@name='DcerpcHandle']/interface[@name='IDcerpcConstants']/field[@name='DCERPC_LAST_FRAG']"
 			[Register ("DCERPC_LAST_FRAG")]
-			public const int DcerpcLastFrag = (int)2;
+			public const int DcerpcLastFrag = 2;
 
 			// Metadata.xml XPath field reference: path="/api/package[@name='jcifs.dcerpc']/class[@name='DcerpcHandle']/interface[@name='IDcerpcConstants']/field[@name='DCERPC_MAYBE']"
 			[Register ("DCERPC_MAYBE")]
-			public const int DcerpcMaybe = (int)64;
+			public const int DcerpcMaybe = 64;
 
 			// Metadata.xml XPath field reference: path="/api/package[@name='jcifs.dcerpc']/class[@name='DcerpcHandle']/interface[@name='IDcerpcConstants']/field[@name='DCERPC_OBJECT_UUID']"
 			[Register ("DCERPC_OBJECT_UUID")]
-			public const int DcerpcObjectUuid = (int)128;
+			public const int DcerpcObjectUuid = 128;
 
 			// Metadata.xml XPath field reference: path="/api/package[@name='jcifs.dcerpc']/class[@name='DcerpcHandle']/interface[@name='IDcerpcConstants']/field[@name='DCERPC_PENDING_CANCEL']"
 			[Register ("DCERPC_PENDING_CANCEL")]
-			public const int DcerpcPendingCancel = (int)4;
+			public const int DcerpcPendingCancel = 4;
 
 			// Metadata.xml XPath field reference: path="/api/package[@name='jcifs.dcerpc']/class[@name='DcerpcHandle']/interface[@name='IDcerpcConstants']/field[@name='DCERPC_RESERVED_1']"
 			[Register ("DCERPC_RESERVED_1")]
-			public const int DcerpcReserved1 = (int)8;
+			public const int DcerpcReserved1 = 8;
 
 			/// <summary>
 			/// The static field ID is cached on first read; every read then fetches a fresh UUID

@@ -67,10 +67,10 @@ namespace Jcifs.Dcerpc.Ndr
 		/// The Java field names the constants keep their mapping even though the C# names differ.
 		/// </summary>
 		[Register ("INVALID_CONFORMANCE")]
-		public const string InvalidConformance = (string) "invalid array conformance";
+		public const string InvalidConformance = "invalid array conformance";
 
 		[Register ("NO_NULL_REF")]
-		public const string NoNullRef = (string) "ref pointer cannot be null";
+		public const string NoNullRef = "ref pointer cannot be null";
 
 	}
 }
