@@ -305,8 +305,7 @@ namespace Jcifs.Util.Transport
             IntPtr native_p1 = JNIEnv.NewArray (p1);
             try {
                 // p2 and p3 go through unchanged as the Java int arguments that follow the array.
-                int __ret = JNIEnv.CallStaticIntMethod (class_ref, id_readn_Ljava_io_InputStream_arrayBII, new JValue (native_p0), new JValue (native_p1), new JValue (p2), new JValue (p3));
-                return __ret;
+                return JNIEnv.CallStaticIntMethod (class_ref, id_readn_Ljava_io_InputStream_arrayBII, new JValue (native_p0), new JValue (native_p1), new JValue (p2), new JValue (p3));
             } finally {
                 JNIEnv.DeleteLocalRef (native_p0);
                 // The Java array is copied back into p1 after the call, even if the call throws.

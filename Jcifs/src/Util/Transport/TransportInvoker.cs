@@ -114,8 +114,7 @@ namespace Jcifs.Util.Transport
                 id_peekKey = JNIEnv.GetMethodID (class_ref, "peekKey", "()Ljcifs/util/transport/Request;");
             // TransferLocalRef hands the local reference returned by JNI to the wrapper, which
             // frees it. A null Java result yields a null IRequest.
-            global::Jcifs.Util.Transport.IRequest __ret = global::Java.Lang.Object.GetObject<global::Jcifs.Util.Transport.IRequest> (JNIEnv.CallObjectMethod (  Handle, id_peekKey), JniHandleOwnership.TransferLocalRef);
-            return __ret;
+            return global::Java.Lang.Object.GetObject<global::Jcifs.Util.Transport.IRequest> (JNIEnv.CallObjectMethod (  Handle, id_peekKey), JniHandleOwnership.TransferLocalRef);
         }
     }
 }
